@@ -49,10 +49,10 @@ public class AESWComm : MonoBehaviour
 
 	public void AESWCommBtnResponse()
 	{
-		string BtnName = BtnClick.btnname;
+		string BtnName = BtnClick.btnName;
 		if(BtnName.Equals("Set"))
 		{
-			SettingUI.settingUIScript.ShowSetting();
+			Set.setScript.ShowSet(true);
 		}
 		else if(BtnName.Equals("Exit"))
 		{
@@ -64,7 +64,7 @@ public class AESWComm : MonoBehaviour
 		}
 		else if(BtnName.Equals("KeFu"))
 		{
-			KeFu.keFuScript.ShowKeFu();
+			Kefu.kefuScript.ShowKefu(true);
 		}
 		else if(BtnName.Equals("Exchange"))
 		{
@@ -90,9 +90,9 @@ public class AESWComm : MonoBehaviour
 		aeswObj.SetActive(true);
 		GameR.SetGameState(GameState.WEAPON);
 		AttributeUI.attributeUIScript.ShowAttribute(false);
-		EquipUI.equipUIScript.ShowEquip(false);
-		ShopUI.shopUIScript.ShowShop(false);
-		WeaponUI.weaponUIScript.ShowWeapon(qType);
+		Equip.equipScript.ShowEquip(false);
+		Shop2.shopScript.ShowShop(false);
+		Equip.equipScript.ShowWeapon(qType);
         i = 0;
         ShowTab(i);
 	}
@@ -102,9 +102,9 @@ public class AESWComm : MonoBehaviour
 		aeswObj.SetActive(true);
 		GameR.SetGameState(GameState.EQUIP);
 		AttributeUI.attributeUIScript.ShowAttribute(false);
-		WeaponUI.weaponUIScript.ShowWeapon(false);
-		ShopUI.shopUIScript.ShowShop(false);
-		EquipUI.equipUIScript.ShowEquip(pc);
+		Equip.equipScript.ShowWeapon(false);
+		Shop2.shopScript.ShowShop(false);
+		Equip.equipScript.ShowEquip(pc);
         i = 1;
         ShowTab(i);
 
@@ -120,34 +120,34 @@ public class AESWComm : MonoBehaviour
 		if(btnname.Equals("0Weapon")){
 			GameR.SetGameState(GameState.WEAPON);
 			AttributeUI.attributeUIScript.ShowAttribute(false);
-			EquipUI.equipUIScript.ShowEquip(false);
-			ShopUI.shopUIScript.ShowShop(false);
-			WeaponUI.weaponUIScript.ShowWeapon(true);
+			Equip.equipScript.ShowEquip(false);
+			Shop2.shopScript.ShowShop(false);
+			Equip.equipScript.ShowWeapon(true);
             i = 0;
 			Debug.Log("0Weapon");
 		}
 		else if(btnname.Equals("1Equip")){
 			GameR.SetGameState(GameState.EQUIP);
 			AttributeUI.attributeUIScript.ShowAttribute(false);
-			EquipUI.equipUIScript.ShowEquip(true);
-			ShopUI.shopUIScript.ShowShop(false);
-			WeaponUI.weaponUIScript.ShowWeapon(false);
+			Equip.equipScript.ShowEquip(true);
+			Shop2.shopScript.ShowShop(false);
+			Equip.equipScript.ShowWeapon(false);
             i = 1;
 		}
 		else if(btnname.Equals("2Shop")){
 			GameR.SetGameState(GameState.SHOP2);
 			AttributeUI.attributeUIScript.ShowAttribute(false);
-			EquipUI.equipUIScript.ShowEquip(false);
-			ShopUI.shopUIScript.ShowShop(true);
-			WeaponUI.weaponUIScript.ShowWeapon(false);
+			Equip.equipScript.ShowEquip(false);
+			Shop2.shopScript.ShowShop(true);
+			Equip.equipScript.ShowWeapon(false);
             i = 2;
 		}
 		else if(btnname.Equals("3Nature")){
 			GameR.SetGameState(GameState.Attribute);
 			AttributeUI.attributeUIScript.ShowAttribute(true);
-			EquipUI.equipUIScript.ShowEquip(false);
-			ShopUI.shopUIScript.ShowShop(false);
-			WeaponUI.weaponUIScript.ShowWeapon(false);
+			Equip.equipScript.ShowEquip(false);
+			Shop2.shopScript.ShowShop(false);
+			Equip.equipScript.ShowWeapon(false);
             i = 3;
 		}
         ShowTab(i);

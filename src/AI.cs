@@ -52,16 +52,16 @@ public class AI : MonoBehaviour {
 			label.text = curNum.ToString()+" / "+MaxNum.ToString();
 			break;
 		case "EasyCheck":
-			GameR.modeManager.SetEnemyAI(GameMode.easyAI);
+			GameR.modeManager.SetEnemyAI(25);
 			break;
 		case "HardCheck":
-			GameR.modeManager.SetEnemyAI(GameMode.hardAI);
+			GameR.modeManager.SetEnemyAI(75);
 			break;
 		case "HellCheck":
-			GameR.modeManager.SetEnemyAI(GameMode.hellAI);
+			GameR.modeManager.SetEnemyAI(100);
 			break;
 		case "NormalCheck":
-			GameR.modeManager.SetEnemyAI(GameMode.normalAI);
+			GameR.modeManager.SetEnemyAI(50);
 			break;
 		case "OK":
 			GameR.modeManager.SetEnemyCount(curNum);

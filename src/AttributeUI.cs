@@ -22,7 +22,7 @@ public class AttributeUI : MonoBehaviour
 	
 	public void AttributeBtnResponse()
 	{
-		string BtnName = BtnClick.btnname;
+		string BtnName = BtnClick.btnName;
 		// Any button starting with "Upgrade" opens the upgrade panel.
 		if(BtnName.StartsWith("Upgrade")) //部队升级相关组件
 		{

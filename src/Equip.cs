@@ -127,6 +127,43 @@ public class Equip : MonoBehaviour
 		}
 	}
 	
+	/// <summary>
+	/// Opens the screen on the props of one class.
+	/// </summary>
+	public void ShowEquip(PropsClassify pc)
+	{
+		ShowEquip(true);
+		propClassify = pc;
+		propPageIndex = 1;
+		selectPropIndex = 0;
+		ShowPropsList();
+		ShowSelectProp();
+	}
+	
+	/// <summary>
+	/// The weapon tab is this screen's gun list; ShowEquip(bool) alone shows or hides the screen.
+	/// </summary>
+	public void ShowWeapon(bool bShow)
+	{
+		if (bShow)
+		{
+			ShowWeapon(QWPType.ALLWP);
+		}
+	}
+	
+	/// <summary>
+	/// Opens the screen on the guns of one type, in QWPType order of WeaponManagerR's tables.
+	/// </summary>
+	public void ShowWeapon(QWPType qType)
+	{
+		int[][] tables = {WeaponManagerR.wpAll, WeaponManagerR.wpHeavyMachineGunIndex, WeaponManagerR.wpRifleIndex,
+			WeaponManagerR.wpShotgunIndex, WeaponManagerR.wpSniperIndex, WeaponManagerR.wpHandgunIndex,
+			WeaponManagerR.mainGunIndex, WeaponManagerR.subGunIndex};
+		ShowEquip(true);
+		ShowGunsList(tables[(int)qType]);
+		ShowSelectGun();
+	}
+	
 	public void EquipBtnResponse()
 	{
 		string btnName = BtnClick.btnName;		

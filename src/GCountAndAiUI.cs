@@ -20,7 +20,7 @@ public class GCountAndAiUI : MonoBehaviour {
 	/// Dispatches on the name of the button that was clicked.
 	/// </summary>
 	public void ResponseShowQAiCountSettingBtn(){
-		string btnName = BtnClick.btnname;
+		string btnName = BtnClick.btnName;
 		Debug.Log (btnName);
 		if ("OK" == btnName) {
 			// The slider's 0..1 maps to AI 0..100, truncated, so 0.457 becomes 45.

@@ -186,6 +186,15 @@ public enum PropsClassify
 	Radar
 }
 
+/// <summary>
+/// Counts handed to Shop.Buy: clips and props come five at a time, a weapon one at a time.
+/// </summary>
+public enum BUYITEM
+{
+	WEAPON = 1,
+	CLIP = 5
+}
+
 public delegate void Callback();
 
 public delegate void CallbackNoRet<T>(T arg1);

@@ -14,7 +14,7 @@ public class GameSoundManager : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (GameR.gameState != GamePlayR.GameSatate.MultiGameLoading) {
+		if (GameR.gameState != GameState.PROGRESS) {
 				if (!GameR.bSound) {
 					if (gameAudio.isPlaying) {
 						gameAudio.Stop();

@@ -45,7 +45,7 @@ public class GameSoundManagerPlay : MonoBehaviour
 			if (gameAudio.isPlaying)
 				return;
 
-			if (GameModeManager.MODE_TIME_LIMITED == GameR.modeManager.curMode)
+			if (GameMode.TimeMode == GameR.modeManager.curMode)
 			{
 				gameAudio.clip = GamePlayR.gameSoundResPlay.surroundings[UnityEngine.Random.Range(0,
 					GamePlayR.gameSoundResPlay.surroundings.Length)];

@@ -115,7 +115,7 @@ public class GangsterQ : RoleImp
 	
 	
 	private void LateUpdate () {
-		if (GameR.gameState == GameState.Playing){
+		if (GameR.gameState == GameState.GAMEPLAY){
 			UpdateRole();
 			
 			if(roleState != RoleState.Die) {

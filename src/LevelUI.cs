@@ -117,7 +117,7 @@ public class LevelUI : MonoBehaviour {
 		}
 	}
 	public void LevelBtnResponse(){
-		string name = BtnClick.btnname;
+		string name = BtnClick.btnName;
 		if (name.Equals ("LevelSprite")) {
 			// The level is read back from the sibling LevelNum label. Only unlocked levels can be
 			// selected.

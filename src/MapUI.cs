@@ -41,7 +41,7 @@ public class MapUI : MonoBehaviour
 	
 	public void MapBtnResponse()
 	{
-		string BtnName = BtnClick.btnname;
+		string BtnName = BtnClick.btnName;
 		if(BtnName.EndsWith("Map"))
 		{
 			if(!bPress) //是否处于动画状态

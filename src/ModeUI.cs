@@ -51,7 +51,7 @@ public class ModeUI : MonoBehaviour
 	public void ModeBtnResponse()
 	{
 		Debug.Log("competivebtn");
-		string BtnName = BtnClick.btnname;
+		string BtnName = BtnClick.btnName;
 		if(BtnName.Equals("competivebtn"))
 		{
 			GameR.modeManager.setCurMode(GameMode.CompetitiveMode);

@@ -42,7 +42,7 @@ public class MoveR :MonoBehaviour {
 	{
 
 		// Drags do nothing without a controller, outside play, or while the slight button is held.
-		if(!player.playerController||GameR.gameState!=GameState.playing||SlightBtnClick.bPressedSlightBtn)
+		if(!player.playerController||GameR.gameState!=GameState.GAMEPLAY||SlightBtnClick.bPressedSlightBtn)
 			return;
 
 

@@ -39,7 +39,7 @@ public class NumericalFactory {
 					gangster.SetDefense (NumericalCompetitiveModeManager.getDefense ());
 					gangster.SetBlood (NumericalCompetitiveModeManager.geHp ());
 					// Any gun other than AK47 uses the M4 interval.
-					if (gangster.gtType == GUNTYPE.AK47)
+					if (gangster.gtType == GType.GTAK47)
 			                gangster.SetAttackTimeInterval (NumericalCompetitiveModeManager.getAK47AttackTimeInterval ());
 					else
 						gangster.SetAttackTimeInterval (NumericalCompetitiveModeManager.getM4AttackTimeInterval ());
@@ -101,7 +101,7 @@ public class NumericalFactory {
 					gangster1.SetDefense (1f);
 					gangster1.SetBlood (NumericalEliteModeManager.geHp ());
 
-					if (gangster1.gtType == GUNTYPE.AK47)
+					if (gangster1.gtType == GType.GTAK47)
 						gangster1.SetAttackTimeInterval (NumericalEliteModeManager.getAK47AttackTimeInterval ());
 					else
 						gangster1.SetAttackTimeInterval (NumericalEliteModeManager.getM4AttackTimeInterval ());

@@ -138,7 +138,7 @@ public class PlayUI : MonoBehaviour {
 		SSColor3(medicalSS, GameR.propManager.getMedical().getCount());
 		SSColor2(eggSS, GameR.propManager.getDecoy().getCount());
 		// With a grenade selected, the grenade count blinks instead of the clip count.
-		if(PlayerRManager.player.curSelectedGun == (int)GUNS.GRENADE){			
+		if(PlayerRManager.player.curSelectedGun == (int)GUNS.BOMB){			
 			SSColor(gSS, GameR.propManager.getCurSelectedGrenades().getCount());
 		}else{
 			SSColor(clipSS, GameR.weaponManager.GetCurSelectWeapon().getClips());		
@@ -256,7 +256,7 @@ public class PlayUI : MonoBehaviour {
 	/// </summary>
 	public void updatePlayData(){
 		WeaponR weaponSelect = GameR.weaponManager.GetCurSelectWeapon();
-		if(GameR.weaponManager.getCurSelectedGun() == (int)GUNS.GRENADE){
+		if(GameR.weaponManager.getCurSelectedGun() == (int)GUNS.BOMB){
 			gunClip.text = "" + 0;
 		}else{
 			gunClip.text = "" + weaponSelect.bullets + "/" + weaponSelect.clips;	
@@ -372,7 +372,7 @@ public class PlayUI : MonoBehaviour {
 		}else if("SwitchGun".Equals(name)){
 			// In sniper and knife modes the cycle is grenade and sub gun only. Elsewhere, leaving
 			// the grenade goes to the main gun unless it is 13 (none), otherwise to the sub gun.
-			if((int)GUNS.GRENADE == GameR.weaponManager.getCurSelectedGun()){
+			if((int)GUNS.BOMB == GameR.weaponManager.getCurSelectedGun()){
 				if(GameR.modeManager.curMode == GameMode.SniperMode || GameR.modeManager.curMode == GameMode.KnifeMode){
 					GameR.weaponManager.SwitchWeapon(GameR.weaponManager.getCurSelectedSubGun());
 				}else if(13 !=GameR.weaponManager.getCurSelectedMainGun()){
@@ -382,7 +382,7 @@ public class PlayUI : MonoBehaviour {
 				}
 			}else{
 				if(GameR.modeManager.curMode == GameMode.SniperMode || GameR.modeManager.curMode == GameMode.KnifeMode){
-					GameR.weaponManager.SwitchWeapon((int)GUNS.GRENADE);
+					GameR.weaponManager.SwitchWeapon((int)GUNS.BOMB);
 				}else if(GameR.weaponManager.isMainGunCurSelectGun()){
 					GameR.weaponManager.SwitchWeapon(PlayerRManager.player.curSelectedSubGun);
 				}else{
@@ -391,11 +391,11 @@ public class PlayUI : MonoBehaviour {
 			}
 			updatePlayData();
 		}else if("Clips".Equals(name)){
-			if((int)GUNS.GRENADE != GameR.weaponManager.getCurSelectedGun()){
+			if((int)GUNS.BOMB != GameR.weaponManager.getCurSelectedGun()){
 				WeaponR weaponSelect = GameR.weaponManager.GetCurSelectWeapon();
 				int clipsPrice = weaponSelect.getClipPrice();
 				// Clips are free for the M249 while it holds 5 or fewer clips.
-				if(PlayerRManager.player.curSelectedGun == (int)GUNS.WPM249 && weaponSelect.clips <= 5){
+				if(PlayerRManager.player.curSelectedGun == (int)GUNS.Balrog && weaponSelect.clips <= 5){
 					clipsPrice = 0;
 				}
 				// Shop.Buy returns the amount gained, and 0 means the purchase failed. Item counts
@@ -456,8 +456,8 @@ public class PlayUI : MonoBehaviour {
 			}
 			updatePlayData();
 		}else if("Grenade".Equals(name)){
-			if((int)GUNS.GRENADE != GameR.weaponManager.getCurSelectedGun()){
-				GameR.weaponManager.SwitchWeapon((int)GUNS.GRENADE);
+			if((int)GUNS.BOMB != GameR.weaponManager.getCurSelectedGun()){
+				GameR.weaponManager.SwitchWeapon((int)GUNS.BOMB);
 				updatePlayData();
 			}else{
 				PropR grenade = GameR.propManager.getCurSelectedGrenades();

@@ -87,7 +87,7 @@ public class PlayerRManager : MonoBehaviour {
 	void Update () 
 	{
 		// controller stays null until InitPlayer runs, so nothing moves before then.
-		if(GameR.gameState!=GameState.Start)return;
+		if(GameR.gameState!=GameState.GAMEPLAY)return;
 		
 		if(controller==null){
 			return;
@@ -536,7 +536,7 @@ public class PlayerRManager : MonoBehaviour {
 	// Apply damage to player
 	public void ApplyDamage(float lv)  // 设置主角戴德伤害值
 	{
-		if(GameR.gameState!=GameState.Start)return;
+		if(GameR.gameState!=GameState.GAMEPLAY)return;
 		
 		float value=(float)(lv);
 		player.blood=player.blood-value;

@@ -63,7 +63,7 @@ public class Weapon
     private string spriteName;
 	public string SpriteName { get { return spriteName; } set { spriteName = value; } }
 	
-    private WeaponType wpType;
-	public WeaponType WpType { get { return wpType; } set { wpType = value; } }
+    private QWPType wpType;
+	public QWPType WpType { get { return wpType; } set { wpType = value; } }
     
 }

@@ -58,7 +58,7 @@ public class ZombieQ : RoleImp {
 		AddAnimName (RoleAnim.HitedAnim, "hited");
 	}
 	void LateUpdate () {
-		if (GameR.gameState == GameState.INGMAE) {
+		if (GameR.gameState == GameState.GAMEPLAY) {
 			if (roleState != RoleState.Die) {
 				// While an egg exists, every living zombie is pulled onto it. Once the egg is
 				// gone, zombies still in egg states fall back to the destroy object. Dead roles

@@ -1,0 +1,108 @@
+// Plays Unity's part for the game: registers the scene builders, runs frames, and delivers input as
+// NGUI and FingerGestures would. The host program and the tests drive the game through it.
+using System.Collections.Generic;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+public class Driver
+{
+	/// <summary>How far from the screen's centre (in UI units) an object still counts as on screen;
+	/// panels that tweens slide away sit at 3000.</summary>
+	public const float onScreen = 2000f;
+
+	/// <summary>Registers the scenes by name ("UI" is scene 0) and installs the game on the stand-in device.</summary>
+	public void Setup()
+	{
+		AndroidJavaObject.installedPackage = GameR.packageName;
+		Engine.RegisterScene("UI", SceneUI.Build);
+		// The play scenes "map1".."map9" and the prototype scenes "MyUI" and "Game" register here.
+	}
+
+	/// <summary>Active objects that are on screen, in scene order (later ones are drawn on top).</summary>
+	public static bool Visible(GameObject go)
+	{
+		Vector3 p = go.transform.position;
+		return go.activeInHierarchy && Mathf.Abs(p.x) < onScreen && Mathf.Abs(p.y) < onScreen;
+	}
+
+	/// <summary>The top-most (last in scene order) visible object named NAME, or whose path ends with
+	/// NAME when it holds a '/'; null if none.</summary>
+	public GameObject Find(string name)
+	{
+		GameObject found = null;
+		foreach (GameObject go in Object.FindObjectsOfType(typeof(GameObject)))
+			if ((go.name == name || (name.Contains("/") && SceneBuilder.PathOf(go.transform).EndsWith("/" + name))) && Visible(go))
+				found = go;
+		return found;
+	}
+
+	/// <summary>A tap as NGUI delivers it: UIButton.current set, OnClick sent to the object's scripts
+	/// (UIButton's own OnClick runs its onClick delegates). False if no such object is on screen.</summary>
+	public bool Click(string name)
+	{
+		GameObject go = Find(name);
+		if (go == null) return false;
+		UIButton.current = go.GetComponent<UIButton>();
+		try { go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver); }
+		finally { UIButton.current = null; }
+		return true;
+	}
+
+	public bool Press(string name) { return Send(name, "OnPress", true); }
+	public bool Release(string name) { return Send(name, "OnPress", false); }
+
+	bool Send(string name, string message, object arg)
+	{
+		GameObject go = Find(name);
+		if (go == null) return false;
+		go.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
+		return true;
+	}
+
+	/// <summary>Types TEXT into the label NAME (an NGUI input field's label).</summary>
+	public bool Type(string name, string text)
+	{
+		GameObject go = Find(name);
+		UILabel label = go != null ? go.GetComponent<UILabel>() : null;
+		if (label == null) return false;
+		label.text = text;
+		return true;
+	}
+
+	/// <summary>A one-finger drag of (dx, dy) pixels on the right half of the screen, as FingerGestures
+	/// reports it to MoveR: started, moved, ended, a frame apart.</summary>
+	public void Drag(float dx, float dy)
+	{
+		Vector2 at = new Vector2(Screen.width * 0.75f, Screen.height * 0.5f);
+		GestureRecognitionState[] states = { GestureRecognitionState.Started, GestureRecognitionState.InProgress, GestureRecognitionState.Ended };
+		for (int i = 0; i < states.Length; i++)
+		{
+			Vector2 move = i == 1 ? new Vector2(dx, dy) : Vector2.zero;
+			at += move;
+			DragGesture g = new DragGesture { Position = at, DeltaMove = move, State = states[i], ElapsedTime = i * Engine.frameTime };
+			foreach (MoveR m in Object.FindObjectsOfType(typeof(MoveR)))
+				m.gameObject.SendMessage("FingerGestures_OnFingerMove", g, SendMessageOptions.DontRequireReceiver);
+			Engine.Step();
+		}
+	}
+
+	/// <summary>Runs frames of Engine.frameTime until the seconds have passed.</summary>
+	public void Wait(float seconds)
+	{
+		float end = Time.time + seconds - Engine.frameTime * 0.5f;
+		do Engine.Step(); while (Time.time < end);
+	}
+
+	/// <summary>"path = text" for every visible UILabel (its text) and UISprite (its sprite name).</summary>
+	public List<string> Show()
+	{
+		List<string> lines = new List<string>();
+		foreach (UIWidget w in Object.FindObjectsOfType(typeof(UIWidget)))
+		{
+			if (!Visible(w.gameObject)) continue;
+			if (w is UILabel) lines.Add(SceneBuilder.PathOf(w.transform) + " = " + ((UILabel)w).text);
+			else if (w is UISprite) lines.Add(SceneBuilder.PathOf(w.transform) + " = " + ((UISprite)w).spriteName);
+		}
+		return lines;
+	}
+}

@@ -1,0 +1,75 @@
+// The host program: loads scene "UI" as the game's first scene and turns typed lines into input.
+// Commands: click NAME, press NAME, release NAME, type NAME TEXT, drag DX DY, wait SECONDS, show, quit.
+// A run of identical log lines prints once, with a count, as Unity's console collapses them.
+using System;
+using System.Globalization;
+using UnityEngine;
+
+public static class Program
+{
+	const float settle = 0.3f;
+	static string last;
+	static int repeats;
+
+	static void Log(string line)
+	{
+		if (line == last) { repeats++; return; }
+		Flush();
+		last = line;
+		Console.WriteLine(line);
+	}
+
+	static void Flush()
+	{
+		if (repeats > 0) Console.WriteLine("  (repeated " + repeats + " more times)");
+		repeats = 0;
+	}
+
+	static void Say(string line) { Flush(); last = null; Console.WriteLine(line); }
+
+	public static int Main(string[] args)
+	{
+		Debug.output = Log;
+		Driver driver = new Driver();
+		driver.Setup();
+		Engine.LoadScene("UI");
+		driver.Wait(settle);
+		string line;
+		while ((line = Console.ReadLine()) != null)
+		{
+			string[] w = line.Trim().Split(new char[] { ' ', '\t' }, 3, StringSplitOptions.RemoveEmptyEntries);
+			if (w.Length == 0) continue;
+			if (Console.IsInputRedirected) Say("> " + line.Trim());
+			else { Flush(); last = null; }
+			string arg = w.Length > 1 ? line.Trim().Substring(w[0].Length).Trim() : null;
+			try
+			{
+				switch (w[0])
+				{
+					case "quit": Flush(); return 0;
+					case "click": if (!driver.Click(arg)) Say("no object named " + arg + " on screen"); break;
+					case "press": if (!driver.Press(arg)) Say("no object named " + arg + " on screen"); break;
+					case "release": if (!driver.Release(arg)) Say("no object named " + arg + " on screen"); break;
+					case "type":
+						if (w.Length < 3 || !driver.Type(w[1], w[2])) Say("usage: type LABEL TEXT (a label on screen)");
+						break;
+					case "drag": driver.Drag(Number(w, 1), Number(w, 2)); break;
+					case "wait": driver.Wait(Number(w, 1)); break;
+					case "show": foreach (string s in driver.Show()) Say(s); break;
+					default: Say("unknown command: " + w[0] + " (click, press, release, type, drag, wait, show, quit)"); break;
+				}
+				if (w[0] != "wait" && w[0] != "show") driver.Wait(settle);
+			}
+			catch (Exception e) { Say(e.GetType().Name + ": " + e.Message); }
+		}
+		Flush();
+		return 0;
+	}
+
+	static float Number(string[] w, int i)
+	{
+		string[] parts = string.Join(" ", w, 1, w.Length - 1).Split(' ');
+		if (parts.Length < i) throw new ArgumentException("missing number");
+		return float.Parse(parts[i - 1], CultureInfo.InvariantCulture);
+	}
+}
