@@ -10,12 +10,21 @@ public class Driver
 	/// panels that tweens slide away sit at 3000.</summary>
 	public const float onScreen = 2000f;
 
+	/// <summary>For tests: runs with the scene's name at the end of each scene build, before any Awake
+	/// (where a test helper does what GameR.Awake does after its check). The program leaves it unset.</summary>
+	public System.Action<string> sceneBuilt;
+
 	/// <summary>Registers the scenes by name ("UI" is scene 0) and installs the game on the stand-in device.</summary>
 	public void Setup()
 	{
 		AndroidJavaObject.installedPackage = GameR.packageName;
-		Engine.RegisterScene("UI", SceneUI.Build);
+		Scene("UI", SceneUI.Build);
 		// The play scenes "map1".."map9" and the prototype scenes "MyUI" and "Game" register here.
+	}
+
+	void Scene(string name, System.Action build)
+	{
+		Engine.RegisterScene(name, () => { build(); if (sceneBuilt != null) sceneBuilt(name); });
 	}
 
 	/// <summary>Active objects that are on screen, in scene order (later ones are drawn on top).</summary>

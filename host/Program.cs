@@ -13,6 +13,8 @@ public static class Program
 
 	static void Log(string line)
 	{
+		// Reflection's own frames differ from call to call; without them repeats collapse.
+		line = string.Join("\n", Array.FindAll(line.Split('\n'), l => !l.StartsWith("   at System.Reflection.") && !l.StartsWith("   at InvokeStub_")));
 		if (line == last) { repeats++; return; }
 		Flush();
 		last = line;
@@ -37,28 +39,28 @@ public static class Program
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
-			string[] w = line.Trim().Split(new char[] { ' ', '\t' }, 3, StringSplitOptions.RemoveEmptyEntries);
+			string[] w = line.Trim().Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
 			if (w.Length == 0) continue;
 			if (Console.IsInputRedirected) Say("> " + line.Trim());
 			else { Flush(); last = null; }
-			string arg = w.Length > 1 ? line.Trim().Substring(w[0].Length).Trim() : null;
+			string arg = string.Join(" ", w, 1, w.Length - 1), missing = "no object named " + arg + " on screen";
 			try
 			{
 				switch (w[0])
 				{
 					case "quit": Flush(); return 0;
-					case "click": if (!driver.Click(arg)) Say("no object named " + arg + " on screen"); break;
-					case "press": if (!driver.Press(arg)) Say("no object named " + arg + " on screen"); break;
-					case "release": if (!driver.Release(arg)) Say("no object named " + arg + " on screen"); break;
+					case "click": if (!driver.Click(arg)) Say(missing); break;
+					case "press": if (!driver.Press(arg)) Say(missing); break;
+					case "release": if (!driver.Release(arg)) Say(missing); break;
 					case "type":
-						if (w.Length < 3 || !driver.Type(w[1], w[2])) Say("usage: type LABEL TEXT (a label on screen)");
+						if (w.Length < 3 || !driver.Type(w[1], string.Join(" ", w, 2, w.Length - 2))) Say("usage: type LABEL TEXT, of a label on screen");
 						break;
 					case "drag": driver.Drag(Number(w, 1), Number(w, 2)); break;
-					case "wait": driver.Wait(Number(w, 1)); break;
-					case "show": foreach (string s in driver.Show()) Say(s); break;
-					default: Say("unknown command: " + w[0] + " (click, press, release, type, drag, wait, show, quit)"); break;
+					case "wait": driver.Wait(Number(w, 1)); continue;
+					case "show": foreach (string s in driver.Show()) Say(s); continue;
+					default: Say("unknown command: " + w[0] + " (click, press, release, type, drag, wait, show, quit)"); continue;
 				}
-				if (w[0] != "wait" && w[0] != "show") driver.Wait(settle);
+				driver.Wait(settle);
 			}
 			catch (Exception e) { Say(e.GetType().Name + ": " + e.Message); }
 		}
@@ -68,8 +70,7 @@ public static class Program
 
 	static float Number(string[] w, int i)
 	{
-		string[] parts = string.Join(" ", w, 1, w.Length - 1).Split(' ');
-		if (parts.Length < i) throw new ArgumentException("missing number");
-		return float.Parse(parts[i - 1], CultureInfo.InvariantCulture);
+		if (w.Length <= i) throw new ArgumentException(w[0] + " needs a number");
+		return float.Parse(w[i], CultureInfo.InvariantCulture);
 	}
 }

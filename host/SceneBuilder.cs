@@ -4,17 +4,17 @@
 // One object a line; indentation makes it a child of the line above with less indentation:
 //   [-]Name [#Tag] [: Comp Comp(args) ...] ["text"] [| field=ref field=ref,ref ...]
 // -          the object starts inactive.
-// Name{1..8} the line and its children repeated for 1..8; "{n}" in names below stands for the number.
+// Name{1..8} the line and its children repeated for 1..8; "{n}" in the lines below stands for the number.
 // Comp       a component type (game, engine or NGUI), or one of:
 //   Label Sprite Slider   UILabel, UISprite, UISlider
-//   Btn                   a button: UISprite (named after the object), BtnClick and UIButton
+//   Btn                   a button: UISprite, BtnClick and UIButton
 //   Tween Scale Alpha     TweenPosition/TweenScale/TweenAlpha that keep the object where it is
 //   In(x,y)  Out(x,y)     TweenPosition between the object's place and (x,y) off screen; it starts
 //                         off screen, In slides in when played forward, Out when played in reverse
 //   Pos(x,y)              localPosition;  Grid(w) / GridV(h): UIGrid laid out in a row / column
 //   Prefab                a root kept out of the scene until instantiated
-// "text"     UILabel.text, else UISprite.spriteName.
-// field=ref  sets a public field of the line's script (the last game script on it). A ref is a path
+// "text"     UILabel.text, else UISprite.spriteName (a sprite shows its object's name until then).
+// field=ref  sets that public field of the line's game script (the first that has one). A ref is a path
 //            below the object, else the name of an object below it, else of any object in the scene;
 //            refs separated by commas fill a list or array. Fields left null are filled from the
 //            object below whose name equals the field's (any case); AudioClip/AnimationClip fields
@@ -36,7 +36,7 @@ public static class SceneBuilder
 	public const float tweenTime = 0.2f;
 
 	class Line { public int indent; public string text; public List<Line> kids = new List<Line>(); }
-	class Built { public GameObject go; public MonoBehaviour script; public string fields; }
+	class Built { public GameObject go; public List<MonoBehaviour> scripts = new List<MonoBehaviour>(); public string fields; }
 
 	static readonly Regex range = new Regex(@"\{(\d+)\.\.(\d+)\}");
 	static List<Built> built;
@@ -69,7 +69,7 @@ public static class SceneBuilder
 		}
 		foreach (Line l in root.kids) Make(l, null, null);
 		foreach (TweenPosition tp in still) tp.from = tp.to = tp.transform.localPosition;
-		foreach (Built b in built) if (b.script != null) Wire(b);
+		foreach (Built b in built) Wire(b);
 		foreach (GameObject go in inactive) go.SetActive(false);
 		foreach (GameObject go in prefabs) Engine.Prefab(go);
 	}
@@ -108,7 +108,7 @@ public static class SceneBuilder
 		{
 			string[] a = c.Groups[2].Value.Split(',');
 			Component added = Add(go, c.Groups[1].Value, a, ref grid);
-			if (added is MonoBehaviour && added.GetType().Assembly == typeof(GameR).Assembly) b.script = (MonoBehaviour)added;
+			if (added is MonoBehaviour && added.GetType().Assembly == typeof(GameR).Assembly) b.scripts.Add((MonoBehaviour)added);
 		}
 		if (say != null)
 		{
@@ -127,7 +127,10 @@ public static class SceneBuilder
 		switch (kind)
 		{
 			case "Label": return go.AddComponent<UILabel>();
-			case "Sprite": return go.AddComponent<UISprite>();
+			case "Sprite":
+				UISprite sprite = go.AddComponent<UISprite>();
+				sprite.spriteName = go.name;
+				return sprite;
 			case "Slider": return go.AddComponent<UISlider>();
 			case "Btn":
 				go.AddComponent<UISprite>().spriteName = go.name;
@@ -167,10 +170,9 @@ public static class SceneBuilder
 		throw new ArgumentException("scene: no component type " + name);
 	}
 
-	/// <summary>Points the script's public fields at the objects the spec names, then fills the rest by name.</summary>
+	/// <summary>Points the scripts' public fields at the objects the spec names, then fills the rest by name.</summary>
 	static void Wire(Built b)
 	{
-		Type type = b.script.GetType();
 		Dictionary<string, string> refs = new Dictionary<string, string>();
 		if (b.fields != null)
 			foreach (string pair in b.fields.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
@@ -180,25 +182,30 @@ public static class SceneBuilder
 			}
 		foreach (KeyValuePair<string, string> r in refs)
 		{
-			FieldInfo f = type.GetField(r.Key);
-			if (f == null) throw new ArgumentException("scene: " + type.Name + " has no field " + r.Key);
+			MonoBehaviour script = b.scripts.Find(x => x.GetType().GetField(r.Key) != null);
+			if (script == null) throw new ArgumentException("scene: no script on " + b.go.name + " has a field " + r.Key);
+			FieldInfo f = script.GetType().GetField(r.Key);
 			List<string> names = new List<string>();
 			foreach (string one in r.Value.Split(',')) names.AddRange(Expand(one));
 			Type elem = Element(f.FieldType);
 			List<Object> found = names.ConvertAll(x => Find(b.go, x, elem, false));
-			if (found.Contains(null)) throw new ArgumentException("scene: " + type.Name + "." + r.Key + " = " + r.Value + ": no such " + elem.Name);
-			Set(b.script, f, found);
+			if (found.Contains(null)) throw new ArgumentException("scene: " + b.go.name + "." + r.Key + " = " + r.Value + ": no such " + elem.Name);
+			Set(script, f, found);
 		}
-		foreach (FieldInfo f in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
+		foreach (MonoBehaviour script in b.scripts)
 		{
-			if (refs.ContainsKey(f.Name) || f.DeclaringType.Assembly != type.Assembly) continue;
-			Type elem = Element(f.FieldType);
-			if (elem == null || !Empty(f.GetValue(b.script))) continue;
-			Object o = Find(b.go, f.Name, elem, true);
-			if (o == null && (elem == typeof(AudioClip) || elem == typeof(AnimationClip)))
-				o = elem == typeof(AudioClip) ? (Object)new AudioClip(f.Name, 1f) : new AnimationClip(f.Name, 1f);
-			if (o != null) Set(b.script, f, new List<Object> { o });
-			else unwired.Add(type.Name + "." + f.Name);
+			Type type = script.GetType();
+			foreach (FieldInfo f in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
+			{
+				if (refs.ContainsKey(f.Name) || f.DeclaringType.Assembly != type.Assembly) continue;
+				Type elem = Element(f.FieldType);
+				if (elem == null || !Empty(f.GetValue(script))) continue;
+				Object o = Find(b.go, f.Name, elem, true);
+				if (o == null && (elem == typeof(AudioClip) || elem == typeof(AnimationClip)))
+					o = elem == typeof(AudioClip) ? (Object)new AudioClip(f.Name, 1f) : new AnimationClip(f.Name, 1f);
+				if (o != null) Set(script, f, new List<Object> { o });
+				else unwired.Add(type.Name + "." + f.Name);
+			}
 		}
 	}
 
@@ -256,7 +263,7 @@ public static class SceneBuilder
 		while (queue.Count > 0)
 		{
 			Transform c = queue.Dequeue();
-			if (string.Equals(c.name, last, cmp) && (byFieldName || PathOf(c).EndsWith(r)) && As(c.gameObject, t) != null) return As(c.gameObject, t);
+			if (string.Equals(c.name, last, cmp) && (byFieldName || ("/" + PathOf(c)).EndsWith("/" + r)) && As(c.gameObject, t) != null) return As(c.gameObject, t);
 			foreach (Transform k in c) queue.Enqueue(k);
 		}
 		if (byFieldName) return null;

@@ -15,7 +15,7 @@ public class NumericalEliteModeManager
 		//匪徒攻击力，每发子弹。
 		public static float getAtkG()
 		{
-				return UnityEngine.Random.Range (4,9);
+				return UnityEngine.Random.Range (4,8);
 		}
 		
 		/// <summary>
@@ -28,7 +28,7 @@ public class NumericalEliteModeManager
 		
 		public static float getHitRateGangster ()
 		{
-				return 0.3f;
+				return 0.2f;
 		}
 		
 		public static float getHitRateZombie ()
@@ -38,11 +38,11 @@ public class NumericalEliteModeManager
 		
 		public static float getAK47AttackTimeInterval ()
 		{
-				return 0.35f;
+				return 0.4f;
 		}
 		
 		public static float getM4AttackTimeInterval ()
 		{
-				return 0.25f;
+				return 0.3f;
 		}
 }
