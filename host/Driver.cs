@@ -57,6 +57,16 @@ public class Driver
 		return true;
 	}
 
+	/// <summary>Centres the visible object NAME in its UICenterOnChild row, as a swipe that ends on it does.</summary>
+	public bool Center(string name)
+	{
+		GameObject go = Find(name);
+		UICenterOnChild row = go != null && go.transform.parent != null ? go.transform.parent.GetComponent<UICenterOnChild>() : null;
+		if (row == null) return false;
+		row.CenterOn(go.transform);
+		return true;
+	}
+
 	public bool Press(string name) { return Send(name, "OnPress", true); }
 	public bool Release(string name) { return Send(name, "OnPress", false); }
 

@@ -1,5 +1,5 @@
 // The host program: loads scene "UI" as the game's first scene and turns typed lines into input.
-// Commands: click NAME, press NAME, release NAME, type NAME TEXT, drag DX DY, wait SECONDS, show, quit.
+// Commands: click NAME, press NAME, release NAME, center NAME (a swipe that stops on NAME), type NAME TEXT, drag DX DY, wait SECONDS, show, quit.
 // A run of identical log lines prints once, with a count, as Unity's console collapses them.
 using System;
 using System.Globalization;
@@ -52,13 +52,14 @@ public static class Program
 					case "click": if (!driver.Click(arg)) Say(missing); break;
 					case "press": if (!driver.Press(arg)) Say(missing); break;
 					case "release": if (!driver.Release(arg)) Say(missing); break;
+					case "center": if (!driver.Center(arg)) Say(missing); break;
 					case "type":
 						if (w.Length < 3 || !driver.Type(w[1], string.Join(" ", w, 2, w.Length - 2))) Say("usage: type LABEL TEXT, of a label on screen");
 						break;
 					case "drag": driver.Drag(Number(w, 1), Number(w, 2)); break;
 					case "wait": driver.Wait(Number(w, 1)); continue;
 					case "show": foreach (string s in driver.Show()) Say(s); continue;
-					default: Say("unknown command: " + w[0] + " (click, press, release, type, drag, wait, show, quit)"); continue;
+					default: Say("unknown command: " + w[0] + " (click, press, release, center, type, drag, wait, show, quit)"); continue;
 				}
 				driver.Wait(settle);
 			}

@@ -162,7 +162,7 @@ public class Common1 : MonoBehaviour {
 						Map1.mapScript.ShowMap(true);
 						break;
 					case GameState.MAP:
-						if (GameR.modeManager.curMode == GameMode.EliteMode)
+						if (GameR.modeManager.curMode == GameMode.ZombieMode)
 						{
 							Main.mainScript.ShowUI(GameR.gameState, false);
 							Level1.level1Script.ShowLevel(true);

@@ -38,7 +38,7 @@ namespace UnityEngine
 		/// <summary>Forgets every object, timer and coroutine: a fresh player.</summary>
 		public static void Reset()
 		{
-			objects.Clear(); awoken.Clear(); started.Clear(); coroutines.Clear(); timers.Clear(); toAwake.Clear();
+			objects.Clear(); awoken.Clear(); started.Clear(); coroutines.Clear(); timers.Clear(); toAwake.Clear(); AsyncOperation.running.Clear();
 			pendingScene = null; loading = 0; Time.time = 0f; Application.loadedLevel = 0; Application.loadedLevelName = null;
 		}
 
@@ -329,7 +329,7 @@ namespace UnityEngine
 	/// <summary>Unity 4's async scene load: progress stops at 0.9 until allowSceneActivation.</summary>
 	public class AsyncOperation : YieldInstruction, IYieldWait
 	{
-		static readonly List<AsyncOperation> running = new List<AsyncOperation>();
+		internal static readonly List<AsyncOperation> running = new List<AsyncOperation>();
 		readonly string scene;
 		public float progress;
 		public bool isDone;
