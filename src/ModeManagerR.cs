@@ -186,6 +186,7 @@ public class ModeManagerR
 		modeArray.Add (timeMode);
 
 		Mode eliteMode = new Mode (GameMode.EliteMode, 500, false, "超越自我挑战极限，消灭绑匪和僵尸", "挑战模式");
+		eliteMode.initMode();
 		modeArray.Add(eliteMode);
 	}
 

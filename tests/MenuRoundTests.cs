@@ -54,6 +54,7 @@ public class MenuRoundTests
 			Assert.Null(d.Find(frame + "/0LockCover"));
 			Assert.Equal(GameState.MAIN, GameR.gameState);
 			if (weapon >= 0) Assert.True(Gun(weapon).active);
+			Assert.True(new ModeManagerR().getModeByType(type).active);
 		}
 		Assert.Equal(locked ? 100 : 600, Coins());
 		Go(d, frame);
