@@ -17,7 +17,6 @@ public class CallEmailInfor : MonoBehaviour
 
     void OnClick()
     {
-        TweenChange tc = new Tween(emailInfor);
-        tc.PlayForward();
+        EmailInfor.emaiInforScript.ShowEmailInfor(true);
     }
 }
