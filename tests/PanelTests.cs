@@ -87,9 +87,7 @@ public class PanelTests
 	public void BackReturnsEachScreenToTheOneItWasOpenedFrom()
 	{
 		d = Play.Menu();
-		PlayerRManager.player.setCoins(500);
-		Click("ModelFrame6", GameState.MAIN);
-		Click("ModelFrame6", GameState.EQUIP);
+		Click("ModelFrame1", GameState.EQUIP);
 		Click("BeginButton2", GameState.MAP);
 		Click("BeginButton2", GameState.LEVEL);
 		d.Wait(0.5f); // the level screen hides the top bar 0.5 s after it opens
