@@ -32,6 +32,8 @@ public static class Program
 	public static int Main(string[] args)
 	{
 		Debug.output = Log;
+		// The game's requests go to the server stand-in (README) unless HTTP_PROXY says otherwise.
+		if (Environment.GetEnvironmentVariable("HTTP_PROXY") == null) Environment.SetEnvironmentVariable("HTTP_PROXY", "http://127.0.0.1:8080");
 		Driver driver = new Driver();
 		driver.Setup();
 		Engine.LoadScene("UI");

@@ -58,7 +58,7 @@ public class Rank : MonoBehaviour {
 			GameR.SetGameState(GameState.RANK);
 			
 			//将current的值传进去
-			ShowWCRank(curType,PlayerRManager.player.force);
+			ShowWCRank(0,PlayerRManager.player.force);
 			
 			//tween动画
 			Common2.comScript2.TweenMoveForward();

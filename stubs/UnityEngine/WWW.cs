@@ -1,4 +1,5 @@
-// Stands in for Unity 4's WWW: posts for real with HttpClient (honouring HTTP_PROXY / http_proxy) and is yielded by coroutines until done.
+// Stands in for Unity 4's WWW: posts for real with HttpClient (honouring HTTP_PROXY, else http_proxy) and is yielded by coroutines until done:
+// the yield holds the frame until the answer is in, so the game sees it after a fixed number of frames.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -13,18 +14,19 @@ namespace UnityEngine
 		// One client per proxy setting; the environment is read at each request, so a test may point it anew.
 		static readonly Dictionary<string, HttpClient> clients = new Dictionary<string, HttpClient>();
 
+		readonly Task run;
 		volatile bool done;
 		string err, body = "";
 
 		public WWW(string url, byte[] postData)
 		{
-			Task.Run(() => Run(url, postData));
+			run = Task.Run(() => Run(url, postData));
 		}
 
 		public bool isDone { get { return done; } }
 		public string error { get { return done ? err : null; } }
 		public string text { get { return done ? body : ""; } }
-		public bool KeepWaiting { get { return !done; } }
+		public bool KeepWaiting { get { run.Wait(); return false; } }
 
 		async Task Run(string url, byte[] postData)
 		{
@@ -49,7 +51,7 @@ namespace UnityEngine
 
 		static HttpClient Client()
 		{
-			string proxy = Environment.GetEnvironmentVariable("http_proxy") ?? Environment.GetEnvironmentVariable("HTTP_PROXY") ?? "";
+			string proxy = Environment.GetEnvironmentVariable("HTTP_PROXY") ?? Environment.GetEnvironmentVariable("http_proxy") ?? "";
 			lock (clients) {
 				HttpClient c;
 				if (!clients.TryGetValue(proxy, out c)) {
