@@ -19,6 +19,7 @@ public class Driver
 	{
 		AndroidJavaObject.installedPackage = GameR.packageName;
 		Scene("UI", SceneUI.Build);
+		for (int i = 1; i <= 9; i++) Scene("map" + i, () => SceneBuilder.Build(SceneBuilder.Spec("Play.scene")));
 		// The play scenes "map1".."map9" and the prototype scenes "MyUI" and "Game" register here.
 	}
 

@@ -11,10 +11,14 @@
 //   Tween Scale Alpha     TweenPosition/TweenScale/TweenAlpha that keep the object where it is
 //   In(x,y)  Out(x,y)     TweenPosition between the object's place and (x,y) off screen; it starts
 //                         off screen, In slides in when played forward, Out when played in reverse
-//   Pos(x,y)              localPosition;  Grid(w) / GridV(h): UIGrid laid out in a row / column
+//   Pos(x,y[,z])          localPosition;  Grid(w) / GridV(h): UIGrid laid out in a row / column
+//   Anim(clip[:s],...)    Animation with clips of those names and lengths (1 s when not given)
+//   Sphere(r) Box(x,y,z)  SphereCollider / BoxCollider of that radius / size;  Layer(n): the layer
+//   Slider(Method)        a UISlider whose changes call Method of the nearest game script above it
 //   Prefab                a root kept out of the scene until instantiated
 // "text"     UILabel.text, else UISprite.spriteName (a sprite shows its object's name until then).
-// field=ref  sets that public field of the line's game script (the first that has one). A ref is a path
+// field=ref  sets that public field of the line's game script (the first that has one); a number, bool
+//            or enum field takes the value itself (a LayerMask its int). Otherwise a ref is a path
 //            below the object, else the name of an object below it, else of any object in the scene;
 //            refs separated by commas fill a list or array. Fields left null are filled from the
 //            object below whose name equals the field's (any case); AudioClip/AnimationClip fields
@@ -131,12 +135,28 @@ public static class SceneBuilder
 				UISprite sprite = go.AddComponent<UISprite>();
 				sprite.spriteName = go.name;
 				return sprite;
-			case "Slider": return go.AddComponent<UISlider>();
+			case "Slider":
+				UISlider slider = go.AddComponent<UISlider>();
+				for (Transform t = go.transform; a[0].Length > 0 && t != null && slider.onChange.Count == 0; t = t.parent)
+					foreach (MonoBehaviour mb in t.GetComponents<MonoBehaviour>())
+						if (mb.GetType().Assembly == typeof(GameR).Assembly && mb.GetType().GetMethod(a[0]) != null) { slider.onChange.Add(new EventDelegate(mb, a[0])); break; }
+				return slider;
+			case "Anim":
+				Animation anim = go.AddComponent<Animation>();
+				foreach (string c in a)
+				{
+					string[] nl = c.Trim().Split(':');
+					anim.AddClip(new AnimationClip(nl[0], nl.Length > 1 ? F(nl, 1) : 1f), nl[0]);
+				}
+				return anim;
+			case "Sphere": go.AddComponent<SphereCollider>().radius = F(a, 0); return null;
+			case "Box": go.AddComponent<BoxCollider>().size = new Vector3(F(a, 0), F(a, 1), F(a, 2)); return null;
+			case "Layer": go.layer = (int)F(a, 0); return null;
 			case "Btn":
 				go.AddComponent<UISprite>().spriteName = go.name;
 				go.AddComponent<BtnClick>();
 				return go.AddComponent<UIButton>();
-			case "Pos": go.transform.localPosition = new Vector3(F(a, 0), F(a, 1), 0f); return null;
+			case "Pos": go.transform.localPosition = new Vector3(F(a, 0), F(a, 1), F(a, 2)); return null;
 			case "Prefab": prefabs.Add(go); return null;
 			case "Grid":
 			case "GridV":
@@ -185,6 +205,7 @@ public static class SceneBuilder
 			MonoBehaviour script = b.scripts.Find(x => x.GetType().GetField(r.Key) != null);
 			if (script == null) throw new ArgumentException("scene: no script on " + b.go.name + " has a field " + r.Key);
 			FieldInfo f = script.GetType().GetField(r.Key);
+			if (Element(f.FieldType) == null) { f.SetValue(script, Value(f.FieldType, r.Value)); continue; }
 			List<string> names = new List<string>();
 			foreach (string one in r.Value.Split(',')) names.AddRange(Expand(one));
 			Type elem = Element(f.FieldType);
@@ -207,6 +228,12 @@ public static class SceneBuilder
 				else unwired.Add(type.Name + "." + f.Name);
 			}
 		}
+	}
+
+	static object Value(Type t, string v)
+	{
+		if (t == typeof(LayerMask)) return (LayerMask)int.Parse(v);
+		return t.IsEnum ? Enum.Parse(t, v) : Convert.ChangeType(v, t, System.Globalization.CultureInfo.InvariantCulture);
 	}
 
 	static IEnumerable<string> Expand(string r)

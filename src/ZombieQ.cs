@@ -136,6 +136,14 @@ public class ZombieQ : RoleImp {
 			}else{
 				RandomDestination();
 			}
+		} else {
+			if (beginAttackTime == 0) {
+				beginAttackTime = Time.time;
+			}
+			if (Time.time - beginAttackTime >= attackTimeInterval) {
+				beginAttackTime = Time.time;
+				ApplyDamagePlayer ();
+			}
 		}
 	}
 
@@ -199,7 +207,13 @@ public class ZombieQ : RoleImp {
 			return;
 		}
 		if (NearTarget (ZombieQModeManager.destroyObjPos.transform)) {
-			
+			if (beginAttackTime == 0) {
+				beginAttackTime = Time.time;
+			}
+			if (Time.time - beginAttackTime >= attackTimeInterval) {
+				beginAttackTime = Time.time;
+				ApplyDamageCrystal ();
+			}
 		} else {
 			ChangeRoleState(RoleState.FindingDestroyObj);
 		}

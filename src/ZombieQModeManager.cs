@@ -120,4 +120,12 @@ public class ZombieQModeManager : MonoBehaviour {
 			CreateWave();
 		}
 	}
+	
+	/// <summary>
+	/// TargetCamera ends any round whose crystalBlood is below zero, so a lost crystal must not be
+	/// left behind for the next round.
+	/// </summary>
+	void OnDestroy () {
+		crystalBlood = fullCrystalBlood;
+	}
 }

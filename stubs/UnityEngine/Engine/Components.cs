@@ -157,7 +157,7 @@ namespace UnityEngine
 		public void Emit(int count) { }
 	}
 
-	/// <summary>Walks its object toward its destination at its speed.</summary>
+	/// <summary>Walks its object toward its destination at its speed, turning at its angularSpeed.</summary>
 	public class NavMeshAgent : Behaviour
 	{
 		Vector3 target;
@@ -182,7 +182,13 @@ namespace UnityEngine
 			Vector3 d = Flat(target) - Flat(transform.position);
 			float step = speed * Time.deltaTime;
 			if (d.magnitude <= stoppingDistance) return;
-			if (updateRotation && d.sqrMagnitude > 1e-6f) transform.rotation = Quaternion.LookRotation(d);
+			if (updateRotation && d.sqrMagnitude > 1e-6f)
+			{
+				// Turns toward the path at most angularSpeed degrees a second (0 keeps the facing).
+				Quaternion want = Quaternion.LookRotation(d);
+				float angle = Quaternion.Angle(transform.rotation, want), turn = angularSpeed * Time.deltaTime;
+				transform.rotation = angle <= turn ? want : Quaternion.Slerp(transform.rotation, want, turn / angle);
+			}
 			transform.position += d.magnitude <= step ? d : d.normalized * step;
 		}
 	}

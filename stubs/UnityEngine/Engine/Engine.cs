@@ -38,7 +38,7 @@ namespace UnityEngine
 		/// <summary>Forgets every object, timer and coroutine: a fresh player.</summary>
 		public static void Reset()
 		{
-			objects.Clear(); awoken.Clear(); started.Clear(); coroutines.Clear(); timers.Clear(); toAwake.Clear();
+			objects.Clear(); awoken.Clear(); started.Clear(); coroutines.Clear(); timers.Clear(); invokes.Clear(); toAwake.Clear();
 			pendingScene = null; loading = 0; Time.time = 0f; Application.loadedLevel = 0; Application.loadedLevelName = null;
 		}
 
