@@ -55,6 +55,5 @@ namespace UnityEngine
 			if (className == "com.unity3d.player.UnityPlayer" && field == "currentActivity") return new AndroidJavaObject() as T;
 			return null;
 		}
-		public void CallStatic(string method, params object[] args) { Call(method, args); }
 	}
 }

@@ -42,13 +42,13 @@ namespace UnityEngine
 			pendingScene = null; loading = 0; Time.time = 0f; Application.loadedLevel = 0; Application.loadedLevelName = null;
 		}
 
-		/// <summary>Builds the named scene now: every object not kept on load is destroyed first.</summary>
+		/// <summary>Builds the named scene now: every object of the scene before is destroyed first.</summary>
 		public static void LoadScene(string name)
 		{
 			Action build;
 			if (!builders.TryGetValue(name, out build)) { Debug.LogError("Level '" + name + "' couldn't be loaded"); return; }
 			foreach (GameObject go in objects.ToArray())
-				if (go.transform.parent == null && !go.keep) Object.Destroy(go);
+				if (go.transform.parent == null) Object.Destroy(go);
 			objects.RemoveAll(go => go.destroyed);
 			Application.loadedLevel = SceneIndex(name);
 			Application.loadedLevelName = name;
@@ -70,7 +70,7 @@ namespace UnityEngine
 		public static T Prefab<T>(T obj) where T : Object
 		{
 			GameObject go = obj is Component ? (obj as Component).gameObject : obj as GameObject;
-			go.prefab = true; go.keep = true;
+			go.prefab = true;
 			Unregister(go);
 			return obj;
 		}
@@ -180,10 +180,6 @@ namespace UnityEngine
 			Resume(co);
 			if (!co.done) coroutines.Add(co);
 			return co;
-		}
-		internal static void StopCoroutines(MonoBehaviour owner, string name)
-		{
-			coroutines.RemoveAll(co => co.owner == owner && (name == null || co.routine.GetType().Name.Contains("<" + name + ">")));
 		}
 		static bool Waiting(object w)
 		{
