@@ -5,9 +5,6 @@ using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-	public enum Style { Once, Loop, PingPong }
-
-	public Style style = Style.Once;
 	public float delay;
 	public float duration = 1f;
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
@@ -24,13 +21,7 @@ public abstract class UITweener : MonoBehaviour
 		if (!started) { started = true; startTime = Time.time + delay; }
 		if (Time.time < startTime) return;
 		factor += amountPerDelta * Time.deltaTime;
-		if (style == Style.Loop) factor -= Mathf.Floor(factor);
-		else if (style == Style.PingPong && (factor > 1f || factor < 0f))
-		{
-			factor = factor > 1f ? 2f - factor : -factor;
-			dir = -dir;
-		}
-		bool ended = style == Style.Once && (duration == 0f || (dir > 0f ? factor >= 1f : factor <= 0f));
+		bool ended = duration == 0f || (dir > 0f ? factor >= 1f : factor <= 0f);
 		if (ended) factor = dir > 0f ? 1f : 0f;
 		Sample(factor, ended);
 		if (!ended) return;
