@@ -10,17 +10,14 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } }
 	[AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f, depth, orthographicSize = 5f;
+		public float fov = 60f, farClipPlane = 1000f, orthographicSize = 5f;
 		public Rect rect = new Rect(0, 0, 1, 1);
-		public float fov { get { return fieldOfView; } set { fieldOfView = value; } }
 		public static Camera main { get { GameObject go = GameObject.FindGameObjectWithTag("MainCamera"); return go != null ? go.GetComponent<Camera>() : null; } }
 		public static Camera mainCamera { get { return main; } }
-		float Focal { get { return Screen.height * 0.5f / Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad); } }
+		float Focal { get { return Screen.height * 0.5f / Mathf.Tan(fov * 0.5f * Mathf.Deg2Rad); } }
 		public Ray ScreenPointToRay(Vector3 p)
 		{
 			Vector3 d = new Vector3(p.x - Screen.width * 0.5f, p.y - Screen.height * 0.5f, Focal);
@@ -35,8 +32,6 @@ namespace UnityEngine
 	}
 
 	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
 
 	public class AnimationClip : Object
 	{
@@ -50,12 +45,11 @@ namespace UnityEngine
 	{
 		public string name;
 		public AnimationClip clip;
-		public float time, speed = 1f, weight, normalizedSpeed = 1f;
+		public float time, speed = 1f;
 		public WrapMode wrapMode;
 		public bool enabled;
 		public int layer;
 		public float length { get { return clip.length; } }
-		public float normalizedTime { get { return time / length; } set { time = value * length; } }
 	}
 
 	/// <summary>Plays named clips of set lengths: Loop keeps playing, Clamp/Once ends after its length.</summary>
@@ -64,37 +58,28 @@ namespace UnityEngine
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		public AnimationClip clip;
 		public WrapMode wrapMode;
-		public bool playAutomatically = true;
 		public AnimationState this[string name] { get { AnimationState s; states.TryGetValue(name, out s); return s; } }
 		public void AddClip(AnimationClip c, string newName)
 		{
 			states[newName] = new AnimationState { name = newName, clip = c, wrapMode = c.wrapMode };
 			if (clip == null) clip = c;
 		}
-		public int GetClipCount() { return states.Count; }
 		public System.Collections.IEnumerator GetEnumerator() { return states.Values.GetEnumerator(); }
 		public bool isPlaying { get { foreach (AnimationState s in states.Values) if (s.enabled) return true; return false; } }
 		public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.enabled; }
 		public bool Play() { return clip != null && Play(clip.name); }
-		public bool Play(PlayMode mode) { return Play(); }
-		public bool Play(string name) { return Play(name, PlayMode.StopSameLayer); }
-		public bool Play(string name, PlayMode mode)
+		public bool Play(string name)
 		{
 			AnimationState s = this[name];
 			if (s == null) return false;
 			foreach (AnimationState o in states.Values) if (o != s) o.enabled = false;
-			s.enabled = true; s.time = 0f; s.weight = 1f;
+			s.enabled = true; s.time = 0f;
 			return true;
 		}
 		public void CrossFade(string name) { if (!IsPlaying(name)) Play(name); }
 		public void CrossFade(string name, float fadeLength) { CrossFade(name); }
-		public void CrossFade(string name, float fadeLength, PlayMode mode) { CrossFade(name); }
-		public AnimationState PlayQueued(string name) { Play(name); return this[name]; }
-		public AnimationState CrossFadeQueued(string name) { Play(name); return this[name]; }
-		public void Blend(string name) { }
 		public void Stop() { foreach (AnimationState s in states.Values) { s.enabled = false; s.time = 0f; } }
 		public void Stop(string name) { AnimationState s = this[name]; if (s != null) { s.enabled = false; s.time = 0f; } }
-		public void Rewind(string name) { AnimationState s = this[name]; if (s != null) s.time = 0f; }
 		public void Sample() { }
 		void Update()
 		{
@@ -124,7 +109,7 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1f, pitch = 1f, time, minDistance = 1f, maxDistance = 500f;
 		public AudioRolloffMode rolloffMode;
-		public bool loop, playOnAwake = true, mute;
+		public bool loop, playOnAwake = true;
 		bool playing;
 		public bool isPlaying { get { return playing; } }
 		void Awake() { if (playOnAwake && clip != null) Play(); }
@@ -132,8 +117,6 @@ namespace UnityEngine
 		public void Play(ulong delay) { Play(); }
 		public void Stop() { playing = false; }
 		public void Pause() { playing = false; }
-		public void PlayOneShot(AudioClip c) { }
-		public void PlayOneShot(AudioClip c, float volumeScale) { }
 		void Update()
 		{
 			if (!playing) return;
@@ -142,7 +125,6 @@ namespace UnityEngine
 		}
 	}
 	public enum AudioRolloffMode { Logarithmic = 0, Linear = 1, Custom = 2 }
-	public class AudioListener : Behaviour { public static float volume = 1f; }
 
 	public class ParticleSystem : Component
 	{
@@ -154,7 +136,6 @@ namespace UnityEngine
 		public void Play(bool withChildren) { playing = true; }
 		public void Stop() { playing = false; }
 		public void Stop(bool withChildren) { playing = false; }
-		public void Emit(int count) { }
 	}
 
 	/// <summary>Walks its object toward its destination at its speed, turning at its angularSpeed.</summary>
@@ -163,18 +144,12 @@ namespace UnityEngine
 		Vector3 target;
 		bool hasTarget, stopped;
 		public float speed = 3.5f, angularSpeed = 120f, acceleration = 8f, stoppingDistance, radius = 0.5f, height = 2f;
-		public bool updateRotation = true, autoBraking = true;
+		public bool updateRotation = true;
 		public Vector3 destination { get { return hasTarget ? target : transform.position; } set { SetDestination(value); } }
 		public bool SetDestination(Vector3 t) { target = t; hasTarget = true; stopped = false; return true; }
-		public bool hasPath { get { return hasTarget; } }
-		public bool pathPending { get { return false; } }
-		public float remainingDistance { get { return hasTarget ? Vector3.Distance(Flat(transform.position), Flat(target)) : 0f; } }
-		public Vector3 velocity { get { return hasTarget && !stopped ? (Flat(target) - Flat(transform.position)).normalized * speed : Vector3.zero; } }
 		public void Stop() { stopped = true; }
 		public void Stop(bool stopUpdates) { stopped = true; }
 		public void Resume() { stopped = false; }
-		public void ResetPath() { hasTarget = false; }
-		public void Warp(Vector3 p) { transform.position = p; }
 		static Vector3 Flat(Vector3 v) { return new Vector3(v.x, 0f, v.z); }
 		void Update()
 		{
@@ -193,48 +168,31 @@ namespace UnityEngine
 		}
 	}
 
-	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
-
 	/// <summary>Moves its object; the ground is the height it first stood at.</summary>
 	public class CharacterController : Collider
 	{
 		float? ground;
-		public float height = 2f, radius = 0.5f, slopeLimit = 45f, stepOffset = 0.3f;
 		public bool isGrounded { get { return ground.HasValue && transform.position.y <= ground.Value + 1e-3f; } }
-		public CollisionFlags Move(Vector3 motion)
+		public void Move(Vector3 motion)
 		{
 			if (!ground.HasValue) ground = transform.position.y;
 			Vector3 p = transform.position + motion;
-			bool below = p.y <= ground.Value;
-			if (below) p.y = ground.Value;
+			if (p.y < ground.Value) p.y = ground.Value;
 			transform.position = p;
-			return below ? CollisionFlags.Below : CollisionFlags.None;
 		}
-		public bool SimpleMove(Vector3 speed) { Move(speed * Time.deltaTime); return isGrounded; }
 	}
-
-	public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
 
 	/// <summary>AddForce moves the body; gravity pulls it down to the height it started at.</summary>
 	public class Rigidbody : Component
 	{
 		float? ground;
-		public Vector3 velocity, angularVelocity;
-		public float mass = 1f, drag, angularDrag;
-		public bool useGravity = true, isKinematic, freezeRotation;
-		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
-		public void AddForce(Vector3 f, ForceMode mode)
-		{
-			float k = mode == ForceMode.Force ? Time.fixedDeltaTime / mass : mode == ForceMode.Impulse ? 1f / mass : mode == ForceMode.Acceleration ? Time.fixedDeltaTime : 1f;
-			velocity += f * k;
-		}
-		public void AddRelativeForce(Vector3 f) { AddForce(transform.TransformDirection(f)); }
-		public void AddTorque(Vector3 t) { }
+		Vector3 velocity;
+		/// <summary>A force over one physics step of a body of mass 1.</summary>
+		public void AddForce(Vector3 f) { velocity += f * Time.fixedDeltaTime; }
 		internal void Step(float dt)
 		{
-			if (isKinematic) return;
 			if (!ground.HasValue) ground = transform.position.y;
-			if (useGravity) velocity += Physics.gravity * dt;
+			velocity += Physics.gravity * dt;
 			Vector3 p = transform.position + velocity * dt;
 			if (p.y < ground.Value) { p.y = ground.Value; velocity = Vector3.zero; }
 			transform.position = p;
@@ -243,7 +201,7 @@ namespace UnityEngine
 
 	public class Collider : Component
 	{
-		public bool enabled = true, isTrigger;
+		public bool enabled = true;
 		internal virtual float Hit(Ray ray) { return -1f; }
 	}
 	public class SphereCollider : Collider
@@ -309,7 +267,7 @@ namespace UnityEngine
 			foreach (Object o in Object.FindObjectsOfType(typeof(Collider)))
 			{
 				Collider c = (Collider)o;
-				if (!c.enabled || c.isTrigger || (layerMask & (1 << c.gameObject.layer)) == 0) continue;
+				if (!c.enabled || (layerMask & (1 << c.gameObject.layer)) == 0) continue;
 				float t = c.Hit(ray);
 				if (t >= 0f && t <= best) { best = t; found = true; hit.collider = c; hit.distance = t; hit.point = ray.GetPoint(t); hit.normal = -ray.direction; }
 			}
@@ -317,13 +275,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class GUIElement : Behaviour { }
-	public class GUITexture : GUIElement
-	{
-		public Rect pixelInset;
-		public Color color = Color.white;
-		public bool HitTest(Vector3 screenPosition) { return pixelInset.Contains(screenPosition); }
-	}
+	public class GUITexture : Behaviour { }
 }
 
 namespace UnityEngine

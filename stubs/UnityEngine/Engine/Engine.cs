@@ -221,7 +221,6 @@ namespace UnityEngine
 		{
 			Time.deltaTime = dt;
 			Time.time += dt;
-			Time.frameCount++;
 			foreach (Behaviour b in Live())
 				if (!started.Contains(b) && Runs(b)) { started.Add(b); Call(b, "Start"); }
 			foreach (Behaviour b in Live()) if (started.Contains(b) && Runs(b)) Call(b, "Update");
@@ -310,28 +309,24 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float time, deltaTime, timeScale = 1f;
-		public static int frameCount;
-		public static float realtimeSinceStartup { get { return time; } }
+		public static float time, deltaTime;
 		public static float fixedDeltaTime = 0.02f;
 	}
 
-	public class YieldInstruction { }
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal float seconds, until;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
 	/// <summary>Unity 4's async scene load: progress stops at 0.9 until allowSceneActivation.</summary>
-	public class AsyncOperation : YieldInstruction, IYieldWait
+	public class AsyncOperation : IYieldWait
 	{
 		internal static readonly List<AsyncOperation> running = new List<AsyncOperation>();
 		readonly string scene;
 		public float progress;
 		public bool isDone;
 		public bool allowSceneActivation = true;
-		public int priority;
 		internal AsyncOperation(string scene) { this.scene = scene; running.Add(this); }
 		public bool KeepWaiting { get { return !isDone; } }
 		internal static void Tick()
@@ -349,14 +344,13 @@ namespace UnityEngine
 		}
 	}
 
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
+	public enum RuntimePlatform { WindowsEditor = 7, Android = 11 }
 
 	public static class Application
 	{
 		public static int loadedLevel;
 		public static string loadedLevelName;
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static bool isEditor { get { return false; } }
 		public static string persistentDataPath
 		{
 			get
@@ -371,15 +365,11 @@ namespace UnityEngine
 		public static void LoadLevel(int index) { Engine.RequestLoad(Engine.SceneName(index)); }
 		public static AsyncOperation LoadLevelAsync(string name) { return new AsyncOperation(name); }
 		public static AsyncOperation LoadLevelAsync(int index) { return new AsyncOperation(Engine.SceneName(index)); }
-		public static void Quit() { Debug.Log("Application.Quit"); }
-		public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
 	}
 
 	public static class Screen
 	{
 		public static int width = 800, height = 480;
-		public static bool showCursor;
-		public static int sleepTimeout;
 	}
 
 	public static class Debug
@@ -388,19 +378,12 @@ namespace UnityEngine
 		public static Action<string> output = Console.WriteLine;
 		public static void Log(object message) { output(message == null ? "Null" : message.ToString()); }
 		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { Log(message); }
 		public static void LogError(object message) { Log(message); }
-		public static void LogException(Exception e) { Log(e.GetType().Name + ": " + e.Message); }
-		public static void DrawLine(Vector3 a, Vector3 b) { }
-		public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
-		public static void DrawRay(Vector3 a, Vector3 d) { }
-		public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
 	}
 
 	public class TextAsset : Object
 	{
 		public string text;
-		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
 	}
 
 	/// <summary>Resources.Load reads Resources/name.xml (or .txt) beside the game assembly.</summary>
@@ -422,13 +405,9 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>The phone has no keyboard: no key is ever down.</summary>
 	public static class Input
 	{
-		static readonly HashSet<string> keys = new HashSet<string>();
-		public static void SetKey(string key, bool down) { if (down) keys.Add(key); else keys.Remove(key); }
-		public static bool GetKey(string name) { return keys.Contains(name); }
-		public static bool GetKeyDown(string name) { return keys.Contains(name); }
-		public static Vector3 mousePosition;
-		public static int touchCount { get { return 0; } }
+		public static bool GetKey(string name) { return false; }
 	}
 }
