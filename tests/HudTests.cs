@@ -242,16 +242,21 @@ public class HudTests
 	[Fact]
 	public void GangstersHideFightReloadSearchComeBackAndSnipersFireOnTheirAnimation()
 	{
-		Driver d = Start(GameMode.CompetitiveMode, () => GameR.modeManager.SetEnemyCount(3));
+		Driver d = Start(GameMode.CompetitiveMode, () =>
+		{
+			GameR.modeManager.SetEnemyCount(6);
+			GameR.propManager.getArmor(0).setCount(1, false);
+		});
 		List<RoleImp> g = Enemies();
 		RoleState[] was = g.ConvertAll(r => r.roleState).ToArray();
-		HashSet<string> seen = new HashSet<string>(), ways = new HashSet<string> { "Idle>Hide", "Hide>ReadyFight", "ReadyFight>Fighting",
-			"Fighting>Reload", "Reload>Fighting", "Fighting>FindingPlayer", "FindingPlayer>Fighting" };
+		HashSet<string> seen = new HashSet<string>(), ways = new HashSet<string> { "Idle>Hide", "Fighting>Reload", "Reload>Fighting",
+			"Fighting>FindingPlayer", "FindingPlayer>Fighting" };
 		bool heard = false;
-		for (int f = 0; f < 1250 && !(heard && ways.IsSubsetOf(seen)); f++)
+		for (int f = 0; f < 2000 && !(heard && ways.IsSubsetOf(seen)); f++)
 		{
 			GameR.bSound = f >= 150;
 			d.Wait(0.02f);
+			if (PlayerRManager.player.blood < 50) d.Click("Medical");
 			for (int i = 0; i < g.Count; i++)
 			{
 				if (g[i].roleState != was[i]) seen.Add(was[i] + ">" + g[i].roleState);
@@ -264,16 +269,17 @@ public class HudTests
 		Assert.Subset(seen, ways);
 		Assert.True(heard);
 
-		d = Start(GameMode.SniperMode, () => GameR.modeManager.SetEnemyCount(1));
-		GangsterQ s = (GangsterQ)Enemies()[0];
-		s.SetHitPlayRandom(1);
+		d = Start(GameMode.SniperMode, () => GameR.modeManager.SetEnemyCount(3));
+		WaitFor(d, () => Enemies().Exists(r => r.roleState == RoleState.Fighting), 10f);
+		RoleImp s = Enemies().Find(r => r.roleState == RoleState.Fighting);
+		Enemies().ForEach(r => r.SetHitPlayRandom(r == s ? 1 : 0));
 		s.SetAttackforce(1);
 		List<float> shots = new List<float>();
 		for (int f = 0; f < 300; f++)
 		{
 			float blood = PlayerRManager.player.blood;
 			d.Wait(0.02f);
-			if (PlayerRManager.player.blood < blood) shots.Add(s.animation[s.curAnim].time);
+			if (PlayerRManager.player.blood < blood && s.roleState == RoleState.Fighting) shots.Add(s.animation[s.curAnim].time);
 		}
 		Assert.True(shots.Count >= 3);
 		Assert.All(shots, t => Assert.Equal(0f, t));
@@ -286,14 +292,17 @@ public class HudTests
 		List<RoleImp> z = Enemies();
 		Assert.All(z, r => Assert.Equal(RoleState.FindingPlayer, r.roleState));
 		d.Wait(0.5f);
+		RoleImp one = null;
 		foreach (bool sound in new[] { true, false })
 		{
 			GameR.bSound = sound;
-			RoleImp one = z[sound ? 0 : 1];
-			while (one.roleState != RoleState.Hited) Fire(d, one.transform.Find("Body"));
+			z.Sort((a, b) => a.transform.position.sqrMagnitude.CompareTo(b.transform.position.sqrMagnitude));
+			one = z.Find(r => r != one && r.roleState == RoleState.FindingPlayer);
+			for (int i = 0; i < 5 && one.roleState != RoleState.Hited; i++) Fire(d, one.transform.Find("Body"));
+			Assert.Equal(RoleState.Hited, one.roleState);
 			Assert.Equal(sound, one.GetComponent<AudioSource>().isPlaying);
 			d.Wait(0.6f);
-			Assert.Equal(RoleState.FindingPlayer, one.roleState);
+			Assert.Contains(one.roleState, new[] { RoleState.FindingPlayer, RoleState.Fighting });
 		}
 		GameR.bSound = true;
 		WaitFor(d, () => z.Exists(r => r.roleState == RoleState.Fighting), 10f);

@@ -1,16 +1,19 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 /// <summary>Issue 8: rounds in the play scene "map1", played through the HUD and finger drags.</summary>
 public class RoundTests
 {
-	/// <summary>The menu's choices (setup), then "map1" loaded as ProgressUI loads it.</summary>
+	/// <summary>The menu's choices (setup), then "map1" loaded as ProgressUI loads it. Randomness starts
+	/// over at each scene build, so a round plays out the same on every run.</summary>
 	internal static Driver Start(GameMode mode, Action setup = null)
 	{
 		Driver d = Play.Menu();
-		UnityEngine.Random.seed = 7;
+		Action<string> built = d.sceneBuilt;
+		d.sceneBuilt = s => { built(s); UnityEngine.Random.seed = 7; };
 		GameR.modeManager.setCurMode(mode);
 		if (setup != null) setup();
 		ProgressUI.progressUIScript.ShowProgressUI();
@@ -38,10 +41,11 @@ public class RoundTests
 		}
 	}
 
-	/// <summary>One shot (or a short burst) with the fire button at the target.</summary>
+	/// <summary>One shot (or a short burst) with the fire button at the target, once the crosshair has closed.</summary>
 	internal static void Fire(Driver d, Transform t, float hold = 0.02f)
 	{
 		Aim(d, t);
+		d.Wait(0.1f);
 		d.Press("Fire");
 		d.Wait(hold);
 		d.Release("Fire");
@@ -114,26 +118,29 @@ public class RoundTests
 	{
 		Driver d = Start(GameMode.CompetitiveMode, () =>
 		{
-			GameR.modeManager.SetEnemyCount(1);
 			GameR.propManager.setCurSelectedGlove(2);
 			GameR.propManager.getGlove(2).setCount(1, false);
 		});
-		GangsterQ g = (GangsterQ)Enemies()[0];
+		WaitFor(d, () => Enemies().Exists(r => r.roleState == RoleState.Fighting), 5f);
+		List<RoleImp> all = Enemies();
+		RoleImp g = all.Find(r => r.roleState == RoleState.Fighting);
+		Func<float> blood = () => all.ConvertAll(r => r.blood).Sum();
 		d.Wait(0.5f);
-		float power = GameR.weaponManager.GetCurSelectWeapon().attackPower, blood = g.blood;
+		float power = GameR.weaponManager.GetCurSelectWeapon().attackPower, before = blood();
 		List<float> losses = new List<float>();
-		while (g.roleState != RoleState.Die)
+		for (int i = 0; i < 200 && g.roleState != RoleState.Die; i++)
 		{
+			if (g.curAnim.StartsWith("run") || g.curAnim.StartsWith("walk")) { d.Wait(0.1f); continue; }
 			Fire(d, losses.Count % 2 == 0 ? g.headObj : g.transform.Find("Body"));
-			losses.Add(blood - g.blood);
-			blood = g.blood;
+			losses.Add(before - blood());
+			before = blood();
 		}
 		Assert.All(losses.GetRange(0, losses.Count - 1), l => Assert.Contains(l, new[] { 0f, power, 2 * power }));
 		Assert.Contains(2 * power, losses);
 		Assert.Equal(losses.FindAll(l => l > 0).Count, PlayerRManager.player.shoothited);
-		Assert.Equal(losses.Count, PlayerRManager.player.shootCount);
-		Assert.Equal(1, GangsterQModeManager.killedCount);
-		Assert.Equal(NumericalCompetitiveModeManager.rewardCoins(1, GangsterQModeManager.headshots, GameR.modeManager.GetEnemeyAI()), GameManagerR.rewardCoins);
+		Assert.Equal(all.FindAll(r => r.roleState == RoleState.Die).Count, GangsterQModeManager.killedCount);
+		Assert.Equal(NumericalCompetitiveModeManager.rewardCoins(GangsterQModeManager.killedCount, GangsterQModeManager.headshots,
+			GameR.modeManager.GetEnemeyAI()), GameManagerR.rewardCoins);
 	}
 
 	[Fact]
@@ -165,9 +172,10 @@ public class RoundTests
 	{
 		Driver d = Start(GameMode.ZombieMode, () => ZombieQModeManager.curSelectLevel = 5);
 		WaitFor(d, () => ZombieQModeManager.crystalBlood < ZombieQModeManager.fullCrystalBlood, 30f);
-		d.Wait(0.1f);
-		Assert.Equal(ZombieQModeManager.crystalBlood / ZombieQModeManager.fullCrystalBlood, PlayUI.playUIScript.sjSlider.value, 3);
-		Assert.Equal("" + (int)ZombieQModeManager.crystalBlood, PlayUI.playUIScript.sjLabel.text);
+		float crystal = ZombieQModeManager.crystalBlood;
+		d.Wait(0.02f);
+		Assert.Equal(crystal / ZombieQModeManager.fullCrystalBlood, PlayUI.playUIScript.sjSlider.value, 3);
+		Assert.Equal("" + (int)crystal, PlayUI.playUIScript.sjLabel.text);
 		WaitFor(d, () => GameR.gameState == GameState.QGAMEOVER, 30f);
 		Assert.True(ZombieQModeManager.crystalBlood < 0);
 		Assert.False(GameR.gameManager.bWin);

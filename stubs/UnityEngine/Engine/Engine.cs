@@ -35,9 +35,10 @@ namespace UnityEngine
 		public static int SceneIndex(string name) { return sceneNames.IndexOf(name); }
 		public static string SceneName(int index) { return sceneNames[index]; }
 
-		/// <summary>Forgets every object, timer and coroutine: a fresh player.</summary>
+		/// <summary>Destroys every object (their OnDestroy runs) and forgets every timer and coroutine: a fresh player.</summary>
 		public static void Reset()
 		{
+			foreach (GameObject go in objects.ToArray()) if (go.transform.parent == null) Object.Destroy(go);
 			objects.Clear(); awoken.Clear(); started.Clear(); coroutines.Clear(); timers.Clear(); invokes.Clear(); toAwake.Clear();
 			pendingScene = null; loading = 0; Time.time = 0f; Application.loadedLevel = 0; Application.loadedLevelName = null;
 		}
