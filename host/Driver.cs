@@ -14,13 +14,14 @@ public class Driver
 	/// (where a test helper does what GameR.Awake does after its check). The program leaves it unset.</summary>
 	public System.Action<string> sceneBuilt;
 
-	/// <summary>Registers the scenes by name ("UI" is scene 0) and installs the game on the stand-in device.</summary>
+	/// <summary>Registers the scenes by name ("UI" is scene 0; "OldUI" the older menu, "MyUI" and "Game"
+	/// the prototype menu and game screen) and installs the game on the stand-in device.</summary>
 	public void Setup()
 	{
 		AndroidJavaObject.installedPackage = GameR.packageName;
 		Scene("UI", SceneUI.Build);
 		for (int i = 1; i <= 9; i++) Scene("map" + i, () => SceneBuilder.Build(SceneBuilder.Spec("Play.scene")));
-		// The play scenes "map1".."map9" and the prototype scenes "MyUI" and "Game" register here.
+		foreach (string name in new string[] { "OldUI", "MyUI", "Game" }) Scene(name, () => SceneBuilder.Build(SceneBuilder.Spec(name + ".scene")));
 	}
 
 	void Scene(string name, System.Action build)

@@ -1,4 +1,4 @@
-// The host program: loads scene "UI" as the game's first scene and turns typed lines into input.
+// The host program: loads scene "UI" (or the scene named as its argument) as the game's first scene and turns typed lines into input.
 // Commands: click NAME, press NAME, release NAME, center NAME (a swipe that stops on NAME), type NAME TEXT, drag DX DY, wait SECONDS, show, quit.
 // A run of identical log lines prints once, with a count, as Unity's console collapses them.
 using System;
@@ -36,7 +36,7 @@ public static class Program
 		if (Environment.GetEnvironmentVariable("HTTP_PROXY") == null) Environment.SetEnvironmentVariable("HTTP_PROXY", "http://127.0.0.1:8080");
 		Driver driver = new Driver();
 		driver.Setup();
-		Engine.LoadScene("UI");
+		Engine.LoadScene(args.Length > 0 ? args[0] : "UI");
 		driver.Wait(settle);
 		string line;
 		while ((line = Console.ReadLine()) != null)

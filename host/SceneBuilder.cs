@@ -7,7 +7,10 @@
 // Name{1..8} the line and its children repeated for 1..8; "{n}" in the lines below stands for the number.
 // Comp       a component type (game, engine or NGUI), or one of:
 //   Label Sprite Slider   UILabel, UISprite, UISlider
-//   Btn                   a button: UISprite, BtnClick and UIButton
+//   Btn                   a button: UISprite, BtnClick and UIButton;  Button: UISprite and UIButton
+//   On(Method[,arg])      a UIButton onClick delegate (NGUI's Notify) to Method of the nearest game
+//                         script at or above the object, or to Type.Method of the scene's first Type;
+//                         arg is the method's argument when it takes one
 //   Tween Scale Alpha     TweenPosition/TweenScale/TweenAlpha that keep the object where it is
 //   In(x,y)  Out(x,y)     TweenPosition between the object's place and (x,y) off screen; it starts
 //                         off screen, In slides in when played forward, Out when played in reverse
@@ -46,6 +49,7 @@ public static class SceneBuilder
 	static List<Built> built;
 	static List<GameObject> inactive, prefabs;
 	static List<TweenPosition> still;
+	static List<KeyValuePair<GameObject, string[]>> notify;
 
 	public static string Spec(string resource)
 	{
@@ -56,7 +60,7 @@ public static class SceneBuilder
 	public static void Build(string spec)
 	{
 		built = new List<Built>(); inactive = new List<GameObject>(); prefabs = new List<GameObject>();
-		still = new List<TweenPosition>();
+		still = new List<TweenPosition>(); notify = new List<KeyValuePair<GameObject, string[]>>();
 		unwired.Clear();
 		Line root = new Line { indent = -1 };
 		List<Line> stack = new List<Line> { root };
@@ -74,6 +78,7 @@ public static class SceneBuilder
 		foreach (Line l in root.kids) Make(l, null, null);
 		foreach (TweenPosition tp in still) tp.from = tp.to = tp.transform.localPosition;
 		foreach (Built b in built) Wire(b);
+		foreach (KeyValuePair<GameObject, string[]> n in notify) Notify(n.Key, n.Value);
 		foreach (GameObject go in inactive) go.SetActive(false);
 		foreach (GameObject go in prefabs) Engine.Prefab(go);
 	}
@@ -137,9 +142,8 @@ public static class SceneBuilder
 				return sprite;
 			case "Slider":
 				UISlider slider = go.AddComponent<UISlider>();
-				for (Transform t = go.transform; a[0].Length > 0 && t != null && slider.onChange.Count == 0; t = t.parent)
-					foreach (MonoBehaviour mb in t.GetComponents<MonoBehaviour>())
-						if (mb.GetType().Assembly == typeof(GameR).Assembly && mb.GetType().GetMethod(a[0]) != null) { slider.onChange.Add(new EventDelegate(mb, a[0])); break; }
+				MonoBehaviour owner = a[0].Length > 0 ? Above(go.transform, a[0]) : null;
+				if (owner != null) slider.onChange.Add(new EventDelegate(owner, a[0]));
 				return slider;
 			case "Anim":
 				Animation anim = go.AddComponent<Animation>();
@@ -156,6 +160,11 @@ public static class SceneBuilder
 				go.AddComponent<UISprite>().spriteName = go.name;
 				go.AddComponent<BtnClick>();
 				return go.AddComponent<UIButton>();
+			case "Button":
+				go.AddComponent<UISprite>().spriteName = go.name;
+				go.AddComponent<UIButton>();
+				return null;
+			case "On": notify.Add(new KeyValuePair<GameObject, string[]>(go, a)); return null;
 			case "Pos": go.transform.localPosition = new Vector3(F(a, 0), F(a, 1), F(a, 2)); return null;
 			case "Prefab": prefabs.Add(go); return null;
 			case "Grid":
@@ -176,6 +185,33 @@ public static class SceneBuilder
 			case "Alpha": return Quiet(go.AddComponent<TweenAlpha>());
 		}
 		return go.AddComponent(TypeOf(kind));
+	}
+
+	static MonoBehaviour Above(Transform t, string method)
+	{
+		for (; t != null; t = t.parent)
+			foreach (MonoBehaviour mb in t.GetComponents<MonoBehaviour>())
+				if (mb.GetType().Assembly == typeof(GameR).Assembly && mb.GetType().GetMethod(method) != null) return mb;
+		return null;
+	}
+
+	/// <summary>Adds the On(...) delegate to the object's UIButton once every script of the scene stands.</summary>
+	static void Notify(GameObject go, string[] a)
+	{
+		string method = a[0].Trim();
+		MonoBehaviour target = null;
+		int dot = method.IndexOf('.');
+		if (dot < 0) target = Above(go.transform, method);
+		else
+		{
+			Type type = TypeOf(method.Substring(0, dot));
+			method = method.Substring(dot + 1);
+			foreach (Built b in built) target = target ?? b.scripts.Find(x => x.GetType() == type);
+		}
+		if (target == null || go.GetComponent<UIButton>() == null) throw new ArgumentException("scene: " + go.name + " On(" + a[0] + "): no button or script");
+		EventDelegate d = new EventDelegate(target, method);
+		if (a.Length > 1) d.parameters = new object[] { Value(target.GetType().GetMethod(method).GetParameters()[0].ParameterType, a[1].Trim()) };
+		go.GetComponent<UIButton>().onClick.Add(d);
 	}
 
 	static UITweener Quiet(UITweener t) { t.duration = tweenTime; t.enabled = false; return t; }

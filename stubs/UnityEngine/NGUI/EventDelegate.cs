@@ -10,6 +10,8 @@ public class EventDelegate
 
 	public MonoBehaviour target;
 	public string methodName;
+	// The arguments set for the method (NGUI's inspector parameters); unset ones get their type's default.
+	public object[] parameters;
 	Callback callback;
 
 	public EventDelegate(Callback call) { callback = call; }
@@ -30,7 +32,7 @@ public class EventDelegate
 		ParameterInfo[] ps = m.GetParameters();
 		object[] args = new object[ps.Length];
 		for (int i = 0; i < ps.Length; i++)
-			args[i] = ps[i].ParameterType.IsValueType ? System.Activator.CreateInstance(ps[i].ParameterType) : null;
+			args[i] = parameters != null && i < parameters.Length ? parameters[i] : ps[i].ParameterType.IsValueType ? System.Activator.CreateInstance(ps[i].ParameterType) : null;
 		try { m.Invoke(target, args); }
 		catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
 		return true;
