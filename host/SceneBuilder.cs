@@ -12,6 +12,7 @@
 //                         script at or above the object, or to Type.Method of the scene's first Type;
 //                         arg is the method's argument when it takes one
 //   Tween Scale Alpha     TweenPosition/TweenScale/TweenAlpha that keep the object where it is
+//   Alpha(from,to[,a])    TweenAlpha between those alphas; a: the alpha the UIRect listed before it starts at
 //   In(x,y)  Out(x,y)     TweenPosition between the object's place and (x,y) off screen; it starts
 //                         off screen, In slides in when played forward, Out when played in reverse
 //   Pos(x,y[,z])          localPosition;  Grid(w) / GridV(h): UIGrid laid out in a row / column
@@ -20,9 +21,9 @@
 //   Slider(Method)        a UISlider whose changes call Method of the nearest game script above it
 //   Prefab                a root kept out of the scene until instantiated
 // "text"     UILabel.text, else UISprite.spriteName (a sprite shows its object's name until then).
-// field=ref  sets that public field of the line's game script (the first that has one); a number, bool
-//            or enum field takes the value itself (a LayerMask its int). Otherwise a ref is a path
-//            below the object, else the name of an object below it, else of any object in the scene;
+// field=ref  sets that public field of the line's game script (the first that has one); a number, bool,
+//            enum or Vector3 (x,y,z) field takes the value itself (a LayerMask its int). Otherwise a ref
+//            is a path below the object, else the name of an object below it, else of any object in the scene;
 //            refs separated by commas fill a list or array. Fields left null are filled from the
 //            object below whose name equals the field's (any case); AudioClip/AnimationClip fields
 //            get a clip of that name.
@@ -182,7 +183,11 @@ public static class SceneBuilder
 				else { tp.from = kind == "In" ? away : here; tp.to = kind == "In" ? here : away; go.transform.localPosition = away; }
 				return Quiet(tp);
 			case "Scale": return Quiet(go.AddComponent<TweenScale>());
-			case "Alpha": return Quiet(go.AddComponent<TweenAlpha>());
+			case "Alpha":
+				TweenAlpha fade = go.AddComponent<TweenAlpha>();
+				if (a.Length > 1) { fade.from = F(a, 0); fade.to = F(a, 1); }
+				if (a.Length > 2) go.GetComponent<UIRect>().alpha = F(a, 2);
+				return Quiet(fade);
 		}
 		return go.AddComponent(TypeOf(kind));
 	}
@@ -269,6 +274,7 @@ public static class SceneBuilder
 	static object Value(Type t, string v)
 	{
 		if (t == typeof(LayerMask)) return (LayerMask)int.Parse(v);
+		if (t == typeof(Vector3)) return new Vector3(F(v.Split(','), 0), F(v.Split(','), 1), F(v.Split(','), 2));
 		return t.IsEnum ? Enum.Parse(t, v) : Convert.ChangeType(v, t, System.Globalization.CultureInfo.InvariantCulture);
 	}
 

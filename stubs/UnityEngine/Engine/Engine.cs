@@ -229,7 +229,7 @@ namespace UnityEngine
 				if (p.Key > Time.time || !invokes.Contains(p)) continue;
 				invokes.Remove(p);
 				Invocation inv = p.Value;
-				if (!inv.owner || !inv.owner.gameObject.activeInHierarchy) continue;
+				if (!inv.owner) continue; // as in Unity, an Invoke fires on an inactive object too
 				if (inv.repeat >= 0f) invokes.Add(new KeyValuePair<float, Invocation>(Time.time + inv.repeat, inv));
 				Call(inv.owner, inv.method);
 			}
