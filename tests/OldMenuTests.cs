@@ -2,19 +2,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Scene "OldUI", the older menu screens, clicked through as a player does.</summary>
-public class OldMenuTests
+public class OldMenuTests : ScreenTests
 {
-	static Driver d;
-
-	static void Click(string name, GameState then)
-	{
-		Assert.True(d.Click(name), name + " not on screen");
-		d.Wait(0.5f);
-		Assert.Equal(then, GameR.gameState);
-	}
-	static bool Shown(string name) { return d.Find(name) != null; }
-	static string Text(string path) { return d.Find(path).GetComponent<UILabel>().text; }
-	static string SpriteOf(string path) { return d.Find(path).GetComponent<UISprite>().spriteName; }
 	static void Tab(string tab)
 	{
 		Assert.Equal(tab, AESWComm.aeswComm.tabEf.parent.name);

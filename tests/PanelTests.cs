@@ -2,20 +2,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Menu scene "UI": the top bar, the header and the panels, clicked through as a player does.</summary>
-public class PanelTests
+public class PanelTests : ScreenTests
 {
-	static Driver d;
-
-	static void Click(string name, GameState then)
-	{
-		Assert.True(d.Click(name), name + " not on screen");
-		d.Wait(0.5f);
-		Assert.Equal(then, GameR.gameState);
-	}
-	static bool Shown(string name) { return d.Find(name) != null; }
-	static string Text(string path) { return d.Find(path).GetComponent<UILabel>().text; }
-	static string SpriteOf(string path) { return d.Find(path).GetComponent<UISprite>().spriteName; }
-
 	[Fact]
 	public void TopBarShowsPlayerAndMovesBetweenMainScreens()
 	{

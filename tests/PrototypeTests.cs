@@ -4,9 +4,8 @@ using Xunit;
 using Object = UnityEngine.Object;
 
 /// <summary>The prototype menu "MyUI" and game screen "Game", clicked through as a player does.</summary>
-public class PrototypeTests
+public class PrototypeTests : ScreenTests
 {
-	static Driver d;
 	static readonly string[] pages = { "MainPage", "CommunityPage", "RankPage", "StatisticsPage", "GoldPage", "LuckPage", "ShopPage" };
 
 	static void Click(string name)
@@ -14,9 +13,6 @@ public class PrototypeTests
 		Assert.True(d.Click(name), name + " not on screen");
 		d.Wait(0.5f);
 	}
-	static bool Shown(string name) { return d.Find(name) != null; }
-	static string Text(string path) { return d.Find(path).GetComponent<UILabel>().text; }
-	static string SpriteOf(string path) { return d.Find(path).GetComponent<UISprite>().spriteName; }
 	static float Alpha(string name) { return d.Find(name).GetComponent<UIRect>().alpha; }
 	/// <summary>The pages PlayShow shows (alpha 1), the others being at alpha 0.</summary>
 	static string Pages()
