@@ -19,14 +19,15 @@ public class Driver
 	public void Setup()
 	{
 		AndroidJavaObject.installedPackage = GameR.packageName;
-		Scene("UI", SceneUI.Build);
-		for (int i = 1; i <= 9; i++) Scene("map" + i, () => SceneBuilder.Build(SceneBuilder.Spec("Play.scene")));
-		foreach (string name in new string[] { "OldUI", "MyUI", "Game" }) Scene(name, () => SceneBuilder.Build(SceneBuilder.Spec(name + ".scene")));
+		Scene("UI", "UI.scene");
+		for (int i = 1; i <= 9; i++) Scene("map" + i, "Play.scene");
+		foreach (string name in new string[] { "OldUI", "MyUI", "Game" }) Scene(name, name + ".scene");
 	}
 
-	void Scene(string name, System.Action build)
+	/// <summary>Registers scene NAME, built from the host's scene file FILE.</summary>
+	void Scene(string name, string file)
 	{
-		Engine.RegisterScene(name, () => { build(); if (sceneBuilt != null) sceneBuilt(name); });
+		Engine.RegisterScene(name, () => { SceneBuilder.Build(SceneBuilder.Spec(file)); if (sceneBuilt != null) sceneBuilt(name); });
 	}
 
 	/// <summary>Active objects that are on screen, in scene order (later ones are drawn on top).</summary>

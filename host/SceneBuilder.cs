@@ -274,7 +274,7 @@ public static class SceneBuilder
 	static object Value(Type t, string v)
 	{
 		if (t == typeof(LayerMask)) return (LayerMask)int.Parse(v);
-		if (t == typeof(Vector3)) return new Vector3(F(v.Split(','), 0), F(v.Split(','), 1), F(v.Split(','), 2));
+		if (t == typeof(Vector3)) { string[] xyz = v.Split(','); return new Vector3(F(xyz, 0), F(xyz, 1), F(xyz, 2)); }
 		return t.IsEnum ? Enum.Parse(t, v) : Convert.ChangeType(v, t, System.Globalization.CultureInfo.InvariantCulture);
 	}
 
