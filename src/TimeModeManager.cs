@@ -4,7 +4,7 @@ using UnityEngine;
 /// Time mode (限时模式): waves of zombies, the next once the last is dead, until PlayUI's clock
 /// of TimeModeTime seconds runs out (a win) or the player dies.
 /// </summary>
-public class TimeModeManager : MonoBehaviour {
+public class TimeModeManager : WaveModeManager {
 	
 	public static TimeModeManager timeModeManager;
 	
@@ -17,10 +17,6 @@ public class TimeModeManager : MonoBehaviour {
 	// 限时模式时长（秒）
 	public static float TimeModeTime = 120;
 	
-	private int wave;
-	private int alive;
-	private int preHited;
-	
 	void Awake () {
 		timeModeManager = this;
 	}
@@ -29,16 +25,11 @@ public class TimeModeManager : MonoBehaviour {
 		killedCount = 0;
 		headshots = 0;
 		playTime = Time.time;
-		wave = 0;
-		alive = 0;
-		preHited = PlayerRManager.player.shoothited;
-		// 没有水晶：诱饵消失后僵尸回头找玩家
-		ZombieQModeManager.destroyObjPos = GameObject.FindGameObjectWithTag("PlayerObj");
-		NextWave();
+		BeginWaves();
 	}
 	
 	// 每波 getZombieCount 加上波数个僵尸
-	private void NextWave () {
+	protected override void NextWave () {
 		wave++;
 		int zc = NumericalZombieModeManager.getZombieCount(wave, ZMB.Zombie, wave) + wave;
 		for(int i = 0; i < zc; i++) {
@@ -48,18 +39,6 @@ public class TimeModeManager : MonoBehaviour {
 		}
 		alive += zc;
 		QDT.qdt.ShowRounds("" + wave);
-	}
-	
-	public void CheckQAndC () {
-		if(GameR.gameManager.bGameOver) {
-			return;
-		}
-		GameManagerR.rewardCoins += NumericalZombieModeManager.rewardCoins(PlayerRManager.player.shoothited - preHited);
-		preHited = PlayerRManager.player.shoothited;
-		alive--;
-		if(alive <= 0) {
-			NextWave();
-		}
 	}
 	
 	/// <summary>
