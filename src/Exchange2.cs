@@ -71,6 +71,8 @@ public class Exchange2 : MonoBehaviour
 		if (GameManagerInterface.ret == 0)
 		{
 			ShowMessage.msg.showMsg(GameManagerInterface.good_id);
+			// A code is no payment: a purchase left unpaid must not be delivered by PayItem's payRet.
+			U3dCallAndroid.setPayRet(null, null);
 			GameR.purchase.PayItem(GameManagerInterface.good_id);
 			ShowExchange(false);
 			GameR.SetGameState(preState);

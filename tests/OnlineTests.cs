@@ -110,6 +110,30 @@ public class OnlineTests
 	}
 
 	[Fact]
+	public void ExchangeCodeAfterAnUnpaidGiftGivesOnlyItsCoinsAndAPaidGiftStillGrants()
+	{
+		WithServer(server =>
+		{
+			Driver driver = Play.Menu();
+			int coins = PlayerRManager.player.coins, medical = GameR.propManager.getMedical().count;
+			driver.Click("NewGift");
+			driver.Click("Buy");
+			driver.Click("XSprite");
+			driver.Click("4PresentButton");
+			driver.Type("Input", "COINS825");
+			driver.Click("Exchange");
+			driver.Wait(0.2f);
+			Assert.Equal(coins + 825, PlayerRManager.player.coins);
+			Assert.Equal(medical, GameR.propManager.getMedical().count);
+			Assert.True(driver.Click("NewGift"));
+			driver.Click("Buy");
+			GameR.purchase.PayItem("newgift");
+			Assert.Equal(coins + 975, PlayerRManager.player.coins);
+			Assert.Null(driver.Find("NewGift"));
+		});
+	}
+
+	[Fact]
 	public void ServerTakesACodeOnceKeepsEachDevicesBestPerTypeAndOrdersPlaces()
 	{
 		using (GameServer s = new GameServer())
