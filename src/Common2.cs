@@ -108,6 +108,7 @@ public class Common2 : MonoBehaviour {
 				BigGift.giftScript.ShowGift(true);
 				break;
 			case "LuckButton":
+				Main.mainScript.ShowUI(GameR.gameState, false);
 				Map1.mapScript.ShowMap(false);
 				Main.mainScript.ShowMain(false);
 				Community.communityScript.ShowCommunity(false);

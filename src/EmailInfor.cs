@@ -8,6 +8,8 @@ public class EmailInfor : MonoBehaviour {
 
 	private UITweener tween;
 
+	private GameState preState;
+
 	void Awake () {
 		emaiInforScript = this;
 		tween = emailInforObj.GetComponent<UITweener>();
@@ -17,14 +19,15 @@ public class EmailInfor : MonoBehaviour {
 	{
 		if (bShow)
 		{
-			// Showing sets EMAILINFOR; closing with the verify button hides the panel and mask but
-			// leaves that state set.
+			// Showing saves the state and sets EMAILINFOR; closing restores the saved state.
+			preState = GameR.gameState;
 			tween.PlayForward();
 			GameR.SetGameState(GameState.EMAILINFOR);
 		}
 		else
 		{
 			tween.PlayReverse();
+			GameR.SetGameState(preState);
 		}
 	}
 

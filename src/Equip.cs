@@ -680,7 +680,7 @@ public class Equip : MonoBehaviour
 		dmageSlider.value = 0.2f * gun.LV;
 		selectGun.spriteName = gun.spriteName;
 
-		damage.text = string.Empty + (gun.attackPower + gun.LV * 0.2f * gun.attackPower) ;
+		damage.text = string.Empty + gun.attackPower;
 		selectGun.width = (int) (wpScaleX * selectGun.atlas.GetSprite(selectGun.spriteName).width);
 		selectGun.height = (int) (wpScaleY * selectGun.atlas.GetSprite(selectGun.spriteName).height);
 		

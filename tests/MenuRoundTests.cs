@@ -160,6 +160,8 @@ public class MenuRoundTests
 			Assert.Equal(lv, ak.LV);
 			Assert.Equal(coins, Coins());
 		}
+		// The label shows the damage the gun deals: its level is counted once.
+		Assert.Equal("" + ak.attackPower, Text(d, "Damage"));
 		Go(d, "UpdateSprite");
 		Assert.Equal(GameStringR.maxedLevel, Msg());
 		Assert.Equal(5, ak.LV);

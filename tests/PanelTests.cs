@@ -127,9 +127,9 @@ public class PanelTests : ScreenTests
 		Assert.False(Shown("BigGiftPanel"));
 
 		Click("LuckButton", GameState.LUCK);
-		Assert.True(Shown("LuckPanel"));
+		Assert.True(Shown("LuckPanel") && !Shown("EquipPanel"));
 		Click("ModeButton", GameState.MAIN);
-		Assert.True(Shown("MainPanel") && !Shown("LuckPanel"));
+		Assert.True(Shown("MainPanel") && !Shown("LuckPanel") && !Shown("EquipPanel"));
 	}
 
 	[Fact]
@@ -166,12 +166,14 @@ public class PanelTests : ScreenTests
 		Click("XSpriteEmail", GameState.MAIN);
 		Assert.False(Shown("EmailPanel") || Shown("Mask"));
 
-		// Closing the infor panel hides it and the mask but keeps its state, as its code says.
+		// Closing the infor panel hides it and the mask and goes back to the Email panel, which closes.
 		Click("2EmailButton", GameState.EMAIL);
 		Click("EmailInforButton", GameState.EMAILINFOR);
 		Assert.True(Shown("EmailInforPanel"));
-		Click("VerifyButton1", GameState.EMAILINFOR);
+		Click("VerifyButton1", GameState.EMAIL);
 		Assert.False(Shown("EmailInforPanel") || Shown("Mask"));
+		Click("XSpriteEmail", GameState.MAIN);
+		Assert.False(Shown("EmailPanel"));
 	}
 
 	[Fact]
