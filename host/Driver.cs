@@ -108,6 +108,17 @@ public class Driver
 		}
 	}
 
+	/// <summary>An NGUI drag of the visible object NAME by (dx, dy) in its parent's space, then a frame.
+	/// False if no such object is on screen.</summary>
+	public bool Drag(string name, float dx, float dy)
+	{
+		GameObject go = Find(name);
+		if (go == null) return false;
+		go.transform.localPosition += new Vector3(dx, dy, 0f);
+		Engine.Step();
+		return true;
+	}
+
 	/// <summary>Runs frames of Engine.frameTime until the seconds have passed.</summary>
 	public void Wait(float seconds)
 	{

@@ -71,7 +71,7 @@ public class OldMenuTests : ScreenTests
 
 		Click("3Nature", GameState.Attribute);
 		Click("BackButton", GameState.MODE);
-		Assert.True(Shown("ModePanel") && !Shown("AESWPanel"));
+		Assert.True(Shown("ModePanel") && !Shown("AESWPanel") && !Shown("AttributePanel"));
 	}
 
 	[Fact]

@@ -218,7 +218,7 @@ public class PrototypeTests : ScreenTests
 		Assert.False(Shown("Thumb"));
 		Click("AmiButton");
 		Transform thumb = d.Find("Thumb").transform;
-		thumb.localPosition = new Vector3(thumb.localPosition.x, 77.5f, 0f); // dragged half way up
+		Assert.True(d.Drag("Thumb", 0f, 77.5f)); // half way up
 		d.Wait(0.1f);
 		Assert.InRange(thumb.localPosition.x, 123.1f, 123.15f);
 		Assert.True(Quaternion.Angle(thumb.rotation, Quaternion.Euler(0f, 0f, -17f)) < 0.01f);
