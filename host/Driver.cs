@@ -119,6 +119,15 @@ public class Driver
 		return true;
 	}
 
+	/// <summary>The left joystick held at (x, y), each in -1..1, for the seconds, then let go, as the
+	/// Joystick plug-in reports a thumb on it.</summary>
+	public void Walk(float x, float y, float seconds)
+	{
+		foreach (Joystick j in Object.FindObjectsOfType(typeof(Joystick))) j.position = new Vector2(x, y);
+		Wait(seconds);
+		foreach (Joystick j in Object.FindObjectsOfType(typeof(Joystick))) j.position = Vector2.zero;
+	}
+
 	/// <summary>Runs frames of Engine.frameTime until the seconds have passed.</summary>
 	public void Wait(float seconds)
 	{

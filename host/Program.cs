@@ -1,5 +1,5 @@
 // The host program: loads scene "UI" (or the scene named as its argument) as the game's first scene and turns typed lines into input.
-// Commands: click NAME, press NAME, release NAME, center NAME (a swipe that stops on NAME), type NAME TEXT, drag DX DY, drag NAME DX DY, wait SECONDS, show, quit.
+// Commands: click NAME, press NAME, release NAME, center NAME (a swipe that stops on NAME), type NAME TEXT, drag DX DY, drag NAME DX DY, walk X Y SECONDS, wait SECONDS, show, quit.
 // A run of identical log lines prints once, with a count, as Unity's console collapses them.
 using System;
 using System.Globalization;
@@ -62,9 +62,10 @@ public static class Program
 						if (w.Length < 4) driver.Drag(Number(w, 1), Number(w, 2));
 						else if (!driver.Drag(w[1], Number(w, 2), Number(w, 3))) Say("no object named " + w[1] + " on screen");
 						break;
+					case "walk": driver.Walk(Number(w, 1), Number(w, 2), Number(w, 3)); break;
 					case "wait": driver.Wait(Number(w, 1)); continue;
 					case "show": foreach (string s in driver.Show()) Say(s); continue;
-					default: Say("unknown command: " + w[0] + " (click, press, release, center, type, drag, wait, show, quit)"); continue;
+					default: Say("unknown command: " + w[0] + " (click, press, release, center, type, drag, walk, wait, show, quit)"); continue;
 				}
 				driver.Wait(settle);
 			}

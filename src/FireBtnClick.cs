@@ -8,6 +8,12 @@ public class FireBtnClick : MonoBehaviour
     /// </summary>
     public static bool bPressedFireBtn = false;
 
+	// A round's fire button starts up, even when the last round ended while it was held.
+	void Start()
+	{
+		bPressedFireBtn = false;
+	}
+
 	public void OnPress(bool isPressed)
 	{
 		bPressedFireBtn = isPressed;

@@ -263,11 +263,12 @@ public abstract class RoleImp : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The body's hit colliders stop counting as hits once dead.
+	/// The body's hit colliders stop counting as hits and stop shots once dead.
 	/// </summary>
 	public void RoleDIe() {
 		foreach(Collider c in GetComponentsInChildren<Collider>()) {
 			c.gameObject.tag = "Untagged";
+			c.enabled = false;
 		}
 	}
 	

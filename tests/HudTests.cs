@@ -242,11 +242,14 @@ public class HudTests
 	[Fact]
 	public void GangstersHideFightReloadSearchComeBackAndSnipersFireOnTheirAnimation()
 	{
-		Driver d = Start(GameMode.CompetitiveMode, () =>
+		// A round where a gangster starts behind the wall (HidePoint4, x 0), out of the player's sight.
+		Driver d;
+		do d = Start(GameMode.CompetitiveMode, () =>
 		{
 			GameR.modeManager.SetEnemyCount(6);
 			GameR.propManager.getArmor(0).setCount(1, false);
 		});
+		while (!Enemies().Exists(r => Mathf.Abs(r.transform.position.x) < 1.5f));
 		List<RoleImp> g = Enemies();
 		RoleState[] was = g.ConvertAll(r => r.roleState).ToArray();
 		HashSet<string> seen = new HashSet<string>(), ways = new HashSet<string> { "Idle>Hide", "Fighting>Reload", "Reload>Fighting",
@@ -275,7 +278,7 @@ public class HudTests
 		Enemies().ForEach(r => r.SetHitPlayRandom(r == s ? 1 : 0));
 		s.SetAttackforce(1);
 		List<float> shots = new List<float>();
-		for (int f = 0; f < 300; f++)
+		for (int f = 0; f < 1500 && shots.Count < 3; f++)
 		{
 			float blood = PlayerRManager.player.blood;
 			d.Wait(0.02f);

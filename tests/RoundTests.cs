@@ -7,13 +7,10 @@ using Xunit;
 /// <summary>Issue 8: rounds in the play scene "map1", played through the HUD and finger drags.</summary>
 public class RoundTests
 {
-	/// <summary>The menu's choices (setup), then "map1" loaded as ProgressUI loads it. Randomness starts
-	/// over at each scene build, so a round plays out the same on every run.</summary>
+	/// <summary>The menu's choices (setup), then "map1" loaded as ProgressUI loads it, on the default random.</summary>
 	internal static Driver Start(GameMode mode, Action setup = null)
 	{
 		Driver d = Play.Menu();
-		Action<string> built = d.sceneBuilt;
-		d.sceneBuilt = s => { built(s); UnityEngine.Random.seed = 7; };
 		GameR.modeManager.setCurMode(mode);
 		if (setup != null) setup();
 		ProgressUI.progressUIScript.ShowProgressUI();
@@ -147,6 +144,12 @@ public class RoundTests
 	public void KillingEveryZombieWinsStoresStarsAndOpensTheNextLevel()
 	{
 		Driver d = Start(GameMode.ZombieMode);
+		for (int i = 0; i < 100 && ZombieQModeManager.killedCount == 0; i++) Fire(d, Enemies()[0].headObj, 0.3f);
+		// A dead zombie's body no longer stops shots: the crosshair's ray through its head passes it.
+		RoleImp dead = (RoleImp)Array.Find(UnityEngine.Object.FindObjectsOfType(typeof(ZombieQ)), z => ((RoleImp)z).roleState == RoleState.Die);
+		Aim(d, dead.headObj);
+		RaycastHit hit;
+		Assert.False(Physics.Raycast(Camera.main.ScreenPointToRay(GamePlayR.arm.armSightVec3), out hit) && hit.transform.parent == dead.transform);
 		KillAll(d);
 		Assert.True(GameR.gameManager.bWin);
 		d.Wait(8f);
@@ -163,6 +166,65 @@ public class RoundTests
 		Assert.Equal(2, GameR.modeManager.zombieModeLevel);
 		Assert.Equal(2, ZombieQModeManager.curSelectLevel);
 		Assert.Equal(NumericalExp.getExp(3, ZombieQModeManager.headshots, 0), p.forceProcess);
+	}
+
+	[Fact]
+	public void SnipersFirstFireOnceTheirShotClipHasPlayed()
+	{
+		// Each sniper plays clips of its own: none fires before its 1.5 s shot clip has played.
+		for (int round = 0; round < 3; round++)
+		{
+			Driver d = Start(GameMode.SniperMode, () => GameR.modeManager.SetEnemyCount(3));
+			float full = PlayerRManager.player.blood;
+			d.Wait(0.8f);
+			Assert.Contains(Enemies(), r => r.roleState == RoleState.Fighting);
+			Assert.Equal(full, PlayerRManager.player.blood);
+		}
+	}
+
+	[Fact]
+	public void AKnifemanIsKilledAfterWalkingUpToHim()
+	{
+		Driver d = Start(GameMode.KnifeMode, () =>
+		{
+			GameR.modeManager.SetEnemyCount(1);
+			GameR.modeManager.SetEnemyAI(0);
+			PlayerRManager.player.setCurSelectedSubGun(3);
+		});
+		RoleImp g = Enemies()[0];
+		Transform me = GameObject.FindWithTag("PlayerObj").transform;
+		for (int i = 0; i < 60 && g.roleState != RoleState.Die; i++)
+		{
+			if (PlayerRManager.player.blood < 50) d.Click("Medical");
+			Aim(d, g.transform.Find("Body"));
+			if (Distance(g.transform, me) > 2f) d.Walk(0f, 1f, 0.3f);
+			else Fire(d, g.transform.Find("Body"), 0.1f);
+		}
+		Assert.True(Distance(g.transform, me) < 2.5f);
+		Assert.Equal(1, GangsterQModeManager.killedCount);
+	}
+
+	static float Distance(Transform a, Transform b) { Vector3 v = a.position - b.position; v.y = 0f; return v.magnitude; }
+
+	[Fact]
+	public void ARoundEndedWithFireHeldLeavesTheNextRoundsFireButtonUp()
+	{
+		TimeModeManager.TimeModeTime = 1;
+		try
+		{
+			Driver d = Start(GameMode.TimeMode);
+			d.Press("Fire");
+			WaitFor(d, () => GameR.gameState == GameState.QGAMEOVER, 3f);
+			d.Wait(4.5f);
+			Assert.False(d.Release("Fire")); // the HUD is hidden under the round's results
+		}
+		finally { TimeModeManager.TimeModeTime = 120; }
+		Driver next = Start(GameMode.CompetitiveMode);
+		next.Wait(1f);
+		Assert.Equal(0, PlayerRManager.player.shootCount);
+		next.Press("Fire");
+		next.Wait(0.1f);
+		Assert.Equal(1, PlayerRManager.player.shootCount);
 	}
 
 	internal static string Label(string name) { return GameObject.Find("UI Root").transform.Find("OverUI/OverPanel/" + name).GetComponent<UILabel>().text; }

@@ -55,9 +55,17 @@ namespace UnityEngine
 	/// <summary>Plays named clips of set lengths: Loop keeps playing, Clamp/Once ends after its length.</summary>
 	public class Animation : Behaviour, System.Collections.IEnumerable
 	{
-		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		public AnimationClip clip;
 		public WrapMode wrapMode;
+		/// <summary>Instantiate's copy gets states of its own, as each clone has in Unity.</summary>
+		internal void OwnStates()
+		{
+			Dictionary<string, AnimationState> own = new Dictionary<string, AnimationState>();
+			foreach (AnimationState s in states.Values)
+				own[s.name] = new AnimationState { name = s.name, clip = s.clip, time = s.time, speed = s.speed, wrapMode = s.wrapMode, enabled = s.enabled, layer = s.layer };
+			states = own;
+		}
 		public AnimationState this[string name] { get { AnimationState s; states.TryGetValue(name, out s); return s; } }
 		public void AddClip(AnimationClip c, string newName)
 		{

@@ -281,6 +281,7 @@ namespace UnityEngine
 				if (c is Transform) continue;
 				Component k = (Component)MemberwiseCopy(c);
 				k.go = go; k.destroyed = false;
+				if (k is Animation) ((Animation)k).OwnStates();
 				map[c] = k;
 				go.components.Add(k);
 			}
