@@ -310,13 +310,13 @@ public class OverUI : MonoBehaviour
         exp = NumericalExp.getExp(tKills, tHeadShots, PlayerRManager.player.force);
         djProccess.value = PlayerRManager.player.forceProcess;
         
-        PlayerRManager.player.forceProcess += exp;
-        // Progress of 1 or more raises force by exactly one; forceProcess itself is not reduced
-        // here.
+        PlayerRManager.player.setForceProcess(PlayerRManager.player.forceProcess + exp);
+        // Progress of 1 or more raises force by exactly one and carries what is past 1 into the
+        // next level.
         if (PlayerRManager.player.forceProcess >= 1)
         {
             PlayerRManager.player.setForce(PlayerRManager.player.force + 1);
-            
+            PlayerRManager.player.setForceProcess(PlayerRManager.player.forceProcess - 1);
         }
         djValue.text = "" + PlayerRManager.player.force;
         PlayUI.playUIScript.ShowPlay(false);
@@ -394,7 +394,8 @@ public class OverUI : MonoBehaviour
 
 
         // Each finished round costs one point of durability on the equipped armor and gloves. When
-        // durability reaches zero, one item is used up. Slots with no items are skipped.
+        // durability reaches zero, one item is used up and the next starts at full durability.
+        // Slots with no items are skipped.
         PropR armor = GameR.propManager.getCurSelectedArmor();
         if (armor.getCount() > 0)
         {
@@ -402,6 +403,7 @@ public class OverUI : MonoBehaviour
             if (armor.getDamage() <= 0)
             {
                 armor.setCount(armor.getCount() - 1, false);
+                armor.setDamage(armor.fullDamage, false);
             }
             Debug.Log("armor.getDamage():" + armor.getDamage());
         }
@@ -413,6 +415,7 @@ public class OverUI : MonoBehaviour
             if (gloves.getDamage() <= 0)
             {
                 gloves.setCount(gloves.getCount() - 1, false);
+                gloves.setDamage(gloves.fullDamage, false);
             }
             Debug.Log("gloves.getDamage():" + gloves.getDamage());
         }

@@ -530,6 +530,7 @@ public class PlayerRManager : MonoBehaviour {
 			weapon.setBullets(weapon.getBulletsPerClip(),false);
 			weapon.setClips(weapon.getClips()-1,false);
 			bReload=false;
+			PlayUI.playUIScript.updatePlayData();
 		}
 	}
 	

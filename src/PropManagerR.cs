@@ -286,6 +286,10 @@ public class PropManagerR {
 					// count must come after spriteName in each entry, since the saved key uses
 					// spriteName. int.Parse throws on non-integer text.
 					prop.setCount(int.Parse(xn2.InnerText),true);
+				}else if("damage".Equals(xn2.Name)){
+					// Like count, after spriteName: the saved wear of the one in use wins.
+					prop.fullDamage=int.Parse(xn2.InnerText);
+					prop.setDamage(prop.fullDamage,true);
 				}else if("price".Equals(xn2.Name)){
 					prop.setPrice(int.Parse(xn2.InnerText));
 				}else if("power".Equals(xn2.Name)){

@@ -24,6 +24,8 @@ public class PropR
 	public int price;
 	public int power;
 	public int damage;
+	// damage of a new one: the rounds it lasts
+	public int fullDamage;
 	public int resistance;
 	
 	public const string PropDamage="P.damage";

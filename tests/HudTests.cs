@@ -42,6 +42,7 @@ public class HudTests
 		d.Wait(0.6f);
 		Click(d, "Reload", 2f);
 		Assert.Equal(new[] { 30, 1 }, new[] { Gun().bullets, Gun().clips });
+		Assert.Equal("30/1", Hud("GunClip"));
 		Click(d, "Clips");
 		Assert.Equal(new[] { "30/6", "170" }, new[] { Hud("GunClip"), Hud("CoinsCount") });
 

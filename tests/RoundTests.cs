@@ -143,7 +143,7 @@ public class RoundTests
 	[Fact]
 	public void KillingEveryZombieWinsStoresStarsAndOpensTheNextLevel()
 	{
-		Driver d = Start(GameMode.ZombieMode);
+		Driver d = Start(GameMode.ZombieMode, () => PlayerRManager.player.setForceProcess(0.9f));
 		for (int i = 0; i < 100 && ZombieQModeManager.killedCount == 0; i++) Fire(d, Enemies()[0].headObj, 0.3f);
 		// A dead zombie's body no longer stops shots: the crosshair's ray through its head passes it.
 		RoleImp dead = (RoleImp)Array.Find(UnityEngine.Object.FindObjectsOfType(typeof(ZombieQ)), z => ((RoleImp)z).roleState == RoleState.Die);
@@ -165,7 +165,12 @@ public class RoundTests
 		Assert.Equal(stars, Array.FindAll(OverUI.overUIScript.stars, s => s.activeSelf).Length);
 		Assert.Equal(2, GameR.modeManager.zombieModeLevel);
 		Assert.Equal(2, ZombieQModeManager.curSelectLevel);
-		Assert.Equal(NumericalExp.getExp(3, ZombieQModeManager.headshots, 0), p.forceProcess);
+		// The round's experience passes 1: one level up, what is past 1 carried and saved.
+		Assert.Equal(1, p.force);
+		Assert.Equal(0.9f + NumericalExp.getExp(3, ZombieQModeManager.headshots, 0) - 1f, p.forceProcess, 4);
+		PlayerR saved = new PlayerR();
+		saved.initPlayer();
+		Assert.Equal(new object[] { 1, p.forceProcess }, new object[] { saved.force, saved.forceProcess });
 	}
 
 	[Fact]
@@ -258,7 +263,7 @@ public class RoundTests
 		WaitFor(d, () => GameR.gameState == GameState.QGAMEOVER, 60f);
 		Assert.Equal(0f, PlayerRManager.player.blood);
 		Assert.False(GameR.gameManager.bWin);
-		Assert.Equal(new[] { 1, -1, 0, -1 }, new[] { GameR.propManager.getArmor(0).count, GameR.propManager.getArmor(0).damage,
+		Assert.Equal(new[] { 2, 4, 1, 4 }, new[] { GameR.propManager.getArmor(0).count, GameR.propManager.getArmor(0).damage,
 			GameR.propManager.getGlove(0).count, GameR.propManager.getGlove(0).damage });
 		d.Wait(6f);
 		Assert.True(d.Click("Crouch"));
@@ -266,6 +271,57 @@ public class RoundTests
 		Assert.Equal("UI", Application.loadedLevelName);
 		Assert.Equal(1, PlayerRManager.player.CLost);
 		Assert.Equal("" + PlayerRManager.player.coins, d.Find("Coins").GetComponent<UILabel>().text);
+	}
+
+	[Fact]
+	public void ABoughtArmorAndGlovesLastTheRoundsTheirDataGives()
+	{
+		PropR armor = null, gloves = null;
+		TimeModeManager.TimeModeTime = 1;
+		try
+		{
+			Driver d = Start(GameMode.TimeMode, () =>
+			{
+				(armor = GameR.propManager.getArmor(0)).setCount(1, false);
+				(gloves = GameR.propManager.getGlove(0)).setCount(1, false);
+			});
+			for (int round = 1; round <= 5; round++)
+			{
+				Assert.Equal(new[] { 150f, 16f }, new[] { PlayerRManager.player.blood, ArmR.lSize });
+				WaitFor(d, () => GameR.gameState == GameState.QGAMEOVER, 3f);
+				d.Wait(6f);
+				Assert.True(d.Click("Crouch"));
+				d.Wait(1f);
+				GameR.modeManager.setCurMode(GameMode.TimeMode);
+				ProgressUI.progressUIScript.ShowProgressUI();
+				WaitFor(d, () => GameR.gameState == GameState.GAMEPLAY, 3f);
+			}
+		}
+		finally { TimeModeManager.TimeModeTime = 120; }
+		Assert.Equal(new[] { 0, 0 }, new[] { armor.count, gloves.count });
+		Assert.Equal(100f, PlayerRManager.player.blood);
+		// Bought again, each starts at full wear.
+		Assert.Equal(new[] { 5, 5 }, new[] { armor.damage, gloves.damage });
+	}
+
+	[Fact]
+	public void AThrownGrenadeExplodesAfterItsFuseAndHurtsTheZombiesNearIt()
+	{
+		Driver d = Start(GameMode.TimeMode);
+		WaitFor(d, () => Enemies().Exists(r => r.roleState == RoleState.Fighting), 10f);
+		List<RoleImp> near = Enemies().FindAll(r => Vector3.Distance(r.transform.position, GameObject.FindWithTag("PlayerObj").transform.position) < 3f);
+		Assert.NotEmpty(near);
+		near.ForEach(r => r.SetBlood(1000));
+		Assert.True(d.Click("Grenade"));
+		d.Wait(0.6f);
+		d.Press("Fire");
+		d.Wait(0.6f);
+		d.Release("Fire");
+		Assert.Single(GameObject.FindGameObjectsWithTag("EF"), g => g.name == "Bomb(Clone)");
+		d.Wait(BombR.FUSE);
+		Assert.DoesNotContain(GameObject.FindGameObjectsWithTag("EF"), g => g.name == "Bomb(Clone)");
+		float power = GameR.propManager.getCurSelectedGrenades().power;
+		Assert.All(near, r => Assert.Equal(1000 - power * r.defense, r.blood));
 	}
 
 	[Fact]
