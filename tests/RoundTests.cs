@@ -202,14 +202,12 @@ public class RoundTests
 		{
 			if (PlayerRManager.player.blood < 50) d.Click("Medical");
 			Aim(d, g.transform.Find("Body"));
-			if (Distance(g.transform, me) > 2f) d.Walk(0f, 1f, 0.3f);
+			if (g.Distance2Pos(g.transform.position, me.position) > 2f) d.Walk(0f, 1f, 0.3f);
 			else Fire(d, g.transform.Find("Body"), 0.1f);
 		}
-		Assert.True(Distance(g.transform, me) < 2.5f);
+		Assert.True(g.Distance2Pos(g.transform.position, me.position) < 2.5f);
 		Assert.Equal(1, GangsterQModeManager.killedCount);
 	}
-
-	static float Distance(Transform a, Transform b) { Vector3 v = a.position - b.position; v.y = 0f; return v.magnitude; }
 
 	[Fact]
 	public void ARoundEndedWithFireHeldLeavesTheNextRoundsFireButtonUp()
