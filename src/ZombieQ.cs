@@ -136,15 +136,23 @@ public class ZombieQ : RoleImp {
 			}else{
 				RandomDestination();
 			}
-		} else {
-			if (beginAttackTime == 0) {
-				beginAttackTime = Time.time;
-			}
-			if (Time.time - beginAttackTime >= attackTimeInterval) {
-				beginAttackTime = Time.time;
-				ApplyDamagePlayer ();
-			}
+		} else if (AttackDue ()) {
+			ApplyDamagePlayer ();
 		}
+	}
+
+	/// <summary>
+	/// The attack timer: a beginAttackTime of 0 starts it; true once every attackTimeInterval.
+	/// </summary>
+	private bool AttackDue () {
+		if (beginAttackTime == 0) {
+			beginAttackTime = Time.time;
+		}
+		if (Time.time - beginAttackTime >= attackTimeInterval) {
+			beginAttackTime = Time.time;
+			return true;
+		}
+		return false;
 	}
 
 	public void ApplyDamagePlayer() {
@@ -207,11 +215,7 @@ public class ZombieQ : RoleImp {
 			return;
 		}
 		if (NearTarget (ZombieQModeManager.destroyObjPos.transform)) {
-			if (beginAttackTime == 0) {
-				beginAttackTime = Time.time;
-			}
-			if (Time.time - beginAttackTime >= attackTimeInterval) {
-				beginAttackTime = Time.time;
+			if (AttackDue ()) {
 				ApplyDamageCrystal ();
 			}
 		} else {
