@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The thrown grenade: after its fuse it explodes, hurts every zombie and gangster within RADIUS
-/// through their own damage path (a body hit) with the selected grenade's power, and is gone.
+/// through their own damage path (a body hit) with the selected grenade's power, shows the kills
+/// on the HUD, and is gone.
 /// </summary>
 public class BombR : MonoBehaviour {
 	
@@ -33,6 +34,7 @@ public class BombR : MonoBehaviour {
 			}
 		}
 		player.curSelectedGun = inHand;
+		PlayUI.playUIScript.updatePlayData();
 		Destroy(gameObject);
 	}
 }

@@ -38,6 +38,8 @@ public class OverUI : MonoBehaviour
     public static OverUI overUIScript;
 
     float exp;
+    // Where the experience bar stops: the round's progress before the carry, full on a level-up.
+    float djEnd;
 
     void Start()
     {
@@ -311,6 +313,7 @@ public class OverUI : MonoBehaviour
         djProccess.value = PlayerRManager.player.forceProcess;
         
         PlayerRManager.player.setForceProcess(PlayerRManager.player.forceProcess + exp);
+        djEnd = Mathf.Min(1f, PlayerRManager.player.forceProcess);
         // Progress of 1 or more raises force by exactly one and carries what is past 1 into the
         // next level.
         if (PlayerRManager.player.forceProcess >= 1)
@@ -326,9 +329,8 @@ public class OverUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Steps the bar by a tenth of this round's experience every 0.1 s until it reaches the stored
-    /// progress, about one second in all. If exp is 0 or negative, the bar never reaches that value
-    /// and the coroutine keeps restarting itself.
+    /// Steps the bar by a tenth of this round's experience every 0.1 s until it reaches djEnd,
+    /// about one second in all.
     /// </summary>
     IEnumerator UpdateDjProcess()
     {
@@ -337,7 +339,7 @@ public class OverUI : MonoBehaviour
 
         yield return new WaitForSeconds(0.1f);
 
-        if (djProccess.value < PlayerRManager.player.forceProcess)
+        if (djProccess.value < djEnd)
         {
             StartCoroutine(UpdateDjProcess());
         }

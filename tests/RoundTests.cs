@@ -168,6 +168,8 @@ public class RoundTests
 		// The round's experience passes 1: one level up, what is past 1 carried and saved.
 		Assert.Equal(1, p.force);
 		Assert.Equal(0.9f + NumericalExp.getExp(3, ZombieQModeManager.headshots, 0) - 1f, p.forceProcess, 4);
+		// The bar ran from the old progress to full, not one step past it.
+		Assert.Equal(1f, OverUI.overUIScript.djProccess.value);
 		PlayerR saved = new PlayerR();
 		saved.initPlayer();
 		Assert.Equal(new object[] { 1, p.forceProcess }, new object[] { saved.force, saved.forceProcess });
@@ -320,6 +322,21 @@ public class RoundTests
 		Assert.DoesNotContain(GameObject.FindGameObjectsWithTag("EF"), g => g.name == "Bomb(Clone)");
 		float power = GameR.propManager.getCurSelectedGrenades().power;
 		Assert.All(near, r => Assert.Equal(1000 - power * r.defense, r.blood));
+	}
+
+	[Fact]
+	public void AGrenadesKillsShowOnTheHudRightAfterTheBlast()
+	{
+		Driver d = Start(GameMode.TimeMode);
+		Vector3 player = GameObject.FindWithTag("PlayerObj").transform.position;
+		WaitFor(d, () => Enemies().TrueForAll(r => Vector3.Distance(r.transform.position, player) < 3f), 15f);
+		d.Click("Grenade");
+		d.Wait(0.6f);
+		d.Press("Fire");
+		d.Wait(0.6f);
+		d.Release("Fire");
+		WaitFor(d, () => TimeModeManager.killedCount > 0, BombR.FUSE + 0.2f);
+		Assert.Equal("" + TimeModeManager.killedCount, d.Find("KillCount").GetComponent<UILabel>().text);
 	}
 
 	[Fact]
