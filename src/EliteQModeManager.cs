@@ -20,7 +20,7 @@ public class EliteQModeManager : WaveModeManager {
 		killedCount = 0;
 		headshots = 0;
 		playTime = Time.time;
-		BeginWaves();
+		BeginWaves("PlayerObj");
 	}
 	
 	protected override void NextWave () {

@@ -25,7 +25,7 @@ public class TimeModeManager : WaveModeManager {
 		killedCount = 0;
 		headshots = 0;
 		playTime = Time.time;
-		BeginWaves();
+		BeginWaves("PlayerObj");
 	}
 	
 	// 每波 getZombieCount 加上波数个僵尸

@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// What elite and time mode share: waves that NextWave brings, the next once the last is dead,
-/// with the zombies going for the player, and the coins paid for the hits spent on each kill.
+/// What zombie, elite and time mode share: waves that NextWave brings, the next once the last is
+/// dead, with the zombies going for what has the target tag, and the coins paid for the hits spent
+/// on each kill.
 /// </summary>
 public abstract class WaveModeManager : MonoBehaviour {
 	
@@ -10,12 +11,12 @@ public abstract class WaveModeManager : MonoBehaviour {
 	protected int alive;
 	private int preHited;
 	
-	protected void BeginWaves () {
+	// 僵尸的目标（水晶，没有水晶时是玩家）；诱饵消失后僵尸回头找它
+	protected void BeginWaves (string targetTag) {
 		wave = 0;
 		alive = 0;
 		preHited = PlayerRManager.player.shoothited;
-		// 没有水晶：诱饵消失后僵尸回头找玩家
-		ZombieQModeManager.destroyObjPos = GameObject.FindGameObjectWithTag("PlayerObj");
+		ZombieQModeManager.destroyObjPos = GameObject.FindGameObjectWithTag(targetTag);
 		NextWave();
 	}
 	

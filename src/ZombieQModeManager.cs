@@ -6,7 +6,7 @@ using UnityEngine;
 /// bosses come last, with a warning. Zombies go for the crystal (tag "DestroyObj"). The round is
 /// won when every zombie of the level is killed and lost when the crystal or the player dies.
 /// </summary>
-public class ZombieQModeManager : MonoBehaviour {
+public class ZombieQModeManager : WaveModeManager {
 	
 	public static ZombieQModeManager zombieQModeManager;
 	
@@ -25,12 +25,9 @@ public class ZombieQModeManager : MonoBehaviour {
 	public static float fullCrystalBlood = 100;
 	public static GameObject destroyObjPos;
 	
-	private int wave;
-	private int alive;
 	private int leftZombies;
 	private int leftMediumBoss;
 	private int leftBoss;
-	private int preHited;
 	
 	void Awake () {
 		zombieQModeManager = this;
@@ -40,9 +37,6 @@ public class ZombieQModeManager : MonoBehaviour {
 		killedCount = 0;
 		headshots = 0;
 		playTime = Time.time;
-		wave = 0;
-		alive = 0;
-		preHited = PlayerRManager.player.shoothited;
 		
 		zombiesCount = leftZombies = NumericalZombieModeManager.getEnemyCountUnBoss(curSelectLevel);
 		mediumBossCount = leftMediumBoss = NumericalZombieModeManager.getEnemyCountMediumBoss(curSelectLevel);
@@ -51,12 +45,20 @@ public class ZombieQModeManager : MonoBehaviour {
 		// The player's full blood of this mode: 100 plus the defense bonus StartGame gives.
 		fullCrystalBlood = 100 + NumericalZombieModeManager.getPlayerDefense(PlayerRManager.player.level, curSelectLevel);
 		crystalBlood = fullCrystalBlood;
-		destroyObjPos = GameObject.FindGameObjectWithTag("DestroyObj");
-		
-		CreateWave();
+		BeginWaves("DestroyObj");
 	}
 	
-	private void CreateWave () {
+	/// <summary>
+	/// Once the last wave is dead: the round is won when every zombie of the level is killed,
+	/// else the next wave comes.
+	/// </summary>
+	protected override void NextWave () {
+		if(killedCount >= zombiesCount + mediumBossCount + bossCount) {
+			GameR.gameManager.SetbGameOver(true);
+			GameR.gameManager.SetbWin(true);
+			OverUI.overUIScript.ShowGameOver();
+			return;
+		}
 		wave++;
 		int n = CreateZombies(ZMB.Zombie, ref leftZombies) + CreateZombies(ZMB.MediumBoss, ref leftMediumBoss);
 		if(n == 0 && leftBoss > 0) {
@@ -100,25 +102,8 @@ public class ZombieQModeManager : MonoBehaviour {
 		return zombie;
 	}
 	
-	/// <summary>
-	/// Called after each kill is counted: pays for the hits spent since the last kill, then wins
-	/// the round or brings the next wave.
-	/// </summary>
 	public void CheckQZombies () {
-		if(GameR.gameManager.bGameOver) {
-			return;
-		}
-		GameManagerR.rewardCoins += NumericalZombieModeManager.rewardCoins(PlayerRManager.player.shoothited - preHited);
-		preHited = PlayerRManager.player.shoothited;
-		alive--;
-		
-		if(killedCount >= zombiesCount + mediumBossCount + bossCount) {
-			GameR.gameManager.SetbGameOver(true);
-			GameR.gameManager.SetbWin(true);
-			OverUI.overUIScript.ShowGameOver();
-		} else if(alive <= 0) {
-			CreateWave();
-		}
+		CheckQAndC();
 	}
 	
 	/// <summary>
