@@ -46,8 +46,8 @@ public class MoveR :MonoBehaviour {
 			return;
 
 
-		// Only drags right of the joystick area turn the view.
-		if(gesture.Position.x>xLeftJoyStick)
+		// Only drags right of the joystick area turn the view; a view drag ends wherever it is released.
+		if(gesture.Position.x>xLeftJoyStick||(gesture.State==GestureRecognitionState.Ended&&arm.bMove))
 		{
 			
 			

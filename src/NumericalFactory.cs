@@ -22,10 +22,10 @@ public class NumericalFactory {
 						bool bBoss = zombie.GetZType () == ZType.Boss ? true : false;
 					
 						//机关枪模式下的僵尸数值。
-						zombie.SetBlood (NumericalZombieModeManager.getHp (ZombieQModeManager.curSelectLevel, zombie.GetZmb ()));
-						// Below level 20, HP depends only on the selected level and type, so all
-						// zombies of one type share it.
-						zombie.SetFullBlood(NumericalZombieModeManager.getHp (ZombieQModeManager.curSelectLevel, zombie.GetZmb ())); 
+						// HP is drawn once, so each zombie starts at its full HP (random from level 20).
+						float hp = NumericalZombieModeManager.getHp (ZombieQModeManager.curSelectLevel, zombie.GetZmb ());
+						zombie.SetBlood (hp);
+						zombie.SetFullBlood(hp); 
 						zombie.SetDefense (1f);
 						zombie.SetAttackforce (NumericalZombieModeManager.getAtk(ZombieQModeManager.curSelectLevel,zombie.GetZmb()));
 						zombie.SetAttackTimeInterval (1);

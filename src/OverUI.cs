@@ -40,6 +40,8 @@ public class OverUI : MonoBehaviour
     float exp;
     // Where the experience bar stops: the round's progress before the carry, full on a level-up.
     float djEnd;
+    // When the round ended: the stats count play time to here, not to the delayed panel.
+    float overTime;
 
     void Start()
     {
@@ -134,7 +136,7 @@ public class OverUI : MonoBehaviour
                 headShots.text = "" + GangsterQModeManager.headshots;
                 // Play time is whole seconds since the mode's start time, truncated; 12.9 s shows
                 // as 12.
-                time.text = "" + ((int)(Time.time - GangsterQModeManager.playTime));
+                time.text = "" + ((int)(overTime - GangsterQModeManager.playTime));
                 bestScore.transform.parent.gameObject.SetActive(false);
                 // The reward is truncated to an int once and reused, so the displayed value and
                 // the coins added always match.
@@ -203,7 +205,7 @@ public class OverUI : MonoBehaviour
                 tHeadShots = ZombieQModeManager.headshots;
                 kills.text = "" + ZombieQModeManager.killedCount;
                 headShots.text = "" + ZombieQModeManager.headshots;
-                time.text = "" + ((int)(Time.time - ZombieQModeManager.playTime));
+                time.text = "" + ((int)(overTime - ZombieQModeManager.playTime));
                 reward.text = "" + (int)GameManagerR.rewardCoins;
                 levelObj.SetActive(true);
                 bestScore.transform.parent.gameObject.SetActive(false);
@@ -274,13 +276,13 @@ public class OverUI : MonoBehaviour
                 tHeadShots = EliteQModeManager.headshots;
                 kills.text = "" + EliteQModeManager.killedCount;
                 headShots.text = "" + EliteQModeManager.headshots;
-                time.text = "" + ((int)(Time.time - EliteQModeManager.playTime));
+                time.text = "" + ((int)(overTime - EliteQModeManager.playTime));
                 reward.text = "" + (int)GameManagerR.rewardCoins;
                 levelObj.SetActive(false);
                 PlayerRManager.player.setCoins(PlayerRManager.player.coins + (int)GameManagerR.rewardCoins);
                 // Elite stats also record the round time, and the best line below reads the values
                 // after this update.
-                PlayerRManager.player.setETJ(GameR.gameManager.bWin, EliteQModeManager.killedCount, EliteQModeManager.headshots, (int)(Time.time - EliteQModeManager.playTime));
+                PlayerRManager.player.setETJ(GameR.gameManager.bWin, EliteQModeManager.killedCount, EliteQModeManager.headshots, (int)(overTime - EliteQModeManager.playTime));
                 bestScore.transform.parent.gameObject.SetActive(true);
                 bestScore.text = "Kills : " + PlayerRManager.player.EKills + " Time : " + PlayerRManager.player.ETime;
 
@@ -294,7 +296,7 @@ public class OverUI : MonoBehaviour
 
                 kills.text = "" + TimeModeManager.killedCount;
                 headShots.text = "" + TimeModeManager.headshots;
-                time.text = "" + ((int)(Time.time - TimeModeManager.playTime));
+                time.text = "" + ((int)(overTime - TimeModeManager.playTime));
                 reward.text = "" + (int)GameManagerR.rewardCoins;
                 levelObj.SetActive(false);
                 PlayerRManager.player.setCoins(PlayerRManager.player.coins + (int)GameManagerR.rewardCoins);
@@ -356,6 +358,7 @@ public class OverUI : MonoBehaviour
     /// </summary>
     public void ShowGameOver()
     {
+        overTime = Time.time;
         if (!GameR.gameManager.bWin)
         {
             GameObject player = GameObject.FindGameObjectWithTag("Player");

@@ -370,8 +370,8 @@ public class PlayUI : MonoBehaviour {
 				bHide = !bHide;
 			}
 		}else if("SwitchGun".Equals(name)){
-			// In sniper and knife modes the cycle is grenade and sub gun only. Elsewhere, leaving
-			// the grenade goes to the main gun unless it is 13 (none), otherwise to the sub gun.
+			// In sniper and knife modes, and with no main gun (13), the cycle is grenade and sub gun
+			// only. Elsewhere, leaving the grenade goes to the main gun, otherwise to the sub gun.
 			if((int)GUNS.BOMB == GameR.weaponManager.getCurSelectedGun()){
 				if(GameR.modeManager.curMode == GameMode.SniperMode || GameR.modeManager.curMode == GameMode.KnifeMode){
 					GameR.weaponManager.SwitchWeapon(GameR.weaponManager.getCurSelectedSubGun());
@@ -381,7 +381,7 @@ public class PlayUI : MonoBehaviour {
 					GameR.weaponManager.SwitchWeapon(GameR.weaponManager.getCurSelectedSubGun());
 				}
 			}else{
-				if(GameR.modeManager.curMode == GameMode.SniperMode || GameR.modeManager.curMode == GameMode.KnifeMode){
+				if(GameR.modeManager.curMode == GameMode.SniperMode || GameR.modeManager.curMode == GameMode.KnifeMode || 13 == GameR.weaponManager.getCurSelectedMainGun()){
 					GameR.weaponManager.SwitchWeapon((int)GUNS.BOMB);
 				}else if(GameR.weaponManager.isMainGunCurSelectGun()){
 					GameR.weaponManager.SwitchWeapon(PlayerRManager.player.curSelectedSubGun);

@@ -356,6 +356,7 @@ public class PlayerRManager : MonoBehaviour {
 		}
 		//投手雷 
 		if(bReload || player.curSelectedGun==12){
+			if(bReload)return true;
 			//有炸弹  没有炸弹
 			if(GameR.propManager.getCurSelectedGrenades().getCount()<=0){
 				GameSoundResPlayR.gameSoundResPlayR.DryFire();

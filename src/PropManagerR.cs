@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 using UnityEngine;
 
@@ -297,7 +298,7 @@ public class PropManagerR {
 				}else if("resistance".Equals(xn2.Name)){
 					prop.setResistance(int.Parse(xn2.InnerText));
 				}else if("throwbombtime".Equals(xn2.Name)){
-					prop.setThrowBombTime(float.Parse(xn2.InnerText));
+					prop.setThrowBombTime(float.Parse(xn2.InnerText, CultureInfo.InvariantCulture));
 				}
 				
 			}

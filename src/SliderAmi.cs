@@ -48,8 +48,8 @@ public class SliderAmi : MonoBehaviour
         // center (per 0) it is 4 − zRot.
         transform.rotation = Quaternion.Euler(new Vector3(0, 0, 4 - (1 - per) * this.zRot));
         // x follows a downward parabola in local y, offset by 140, which keeps the thumb on an
-        // arc. The linear term reads world y, not local y.
-        x = -0.00260145f * this.transform.localPosition.y * this.transform.localPosition.y - 0.016129f * this.transform.position.y + 140;
+        // arc.
+        x = -0.00260145f * this.transform.localPosition.y * this.transform.localPosition.y - 0.016129f * this.transform.localPosition.y + 140;
 
         this.transform.localPosition = new Vector3(x, transform.localPosition.y, 0);
         this.vec = this.transform.localPosition;

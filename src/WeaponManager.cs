@@ -11,7 +11,7 @@ using UnityEngine;
 public class WeaponManager
 {
     public const string xmlPath = "";
-    List<Weapon> weapons;
+    List<Weapon> weapons = new List<Weapon>();
 
     private WeaponManager()
     {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using System.Collections;
 using UnityEngine;
@@ -293,7 +294,7 @@ public class WeaponManagerR
 				}
 				else if("initAttackPower".Equals(xn2.Name))
 				{
-					wp.setInitAttackPower(float.Parse(xn2.InnerText));
+					wp.setInitAttackPower(float.Parse(xn2.InnerText, CultureInfo.InvariantCulture));
 				}
 				else if("bulletsPerClip".Equals(xn2.Name))
 				{
@@ -320,11 +321,11 @@ public class WeaponManagerR
 				}
 				else if("FRATES".Equals(xn2.Name)) 
 				{
-					wp.setFRATES(float.Parse(xn2.InnerText));
+					wp.setFRATES(float.Parse(xn2.InnerText, CultureInfo.InvariantCulture));
 				}				
 				else if("RELOAD".Equals(xn2.Name)) 
 				{
-					wp.setRELOAD(float.Parse(xn2.InnerText));
+					wp.setRELOAD(float.Parse(xn2.InnerText, CultureInfo.InvariantCulture));
 				}
 				else if("DoubleGun".Equals(xn2.Name))
 				{
@@ -336,7 +337,7 @@ public class WeaponManagerR
 				}
 				else if("KnifeAttackRange".Equals(xn2.Name))
 				{
-					wp.setKnifeAttackRange(float.Parse(xn2.InnerText));
+					wp.setKnifeAttackRange(float.Parse(xn2.InnerText, CultureInfo.InvariantCulture));
 				}
 			}
 			// The id attribute must parse as an integer or this throws, yet the list order is set

@@ -59,6 +59,16 @@ public class HudTests
 	}
 
 	[Fact]
+	public void SwitchGunWithNoMainGunCyclesTheSubGunAndTheGrenade()
+	{
+		Driver d = Start(GameMode.CompetitiveMode); // first run: no main gun (13), sub gun 11 in hand
+		Click(d, "SwitchGun", 0.6f);
+		Assert.Equal((int)GUNS.BOMB, PlayerRManager.player.curSelectedGun);
+		Click(d, "SwitchGun", 0.6f);
+		Assert.Equal(11, PlayerRManager.player.curSelectedGun);
+	}
+
+	[Fact]
 	public void MedicalClipsGrenadeAndDecoyHealThrowCoolAndBuy()
 	{
 		Driver d = Start(GameMode.ZombieMode, () =>

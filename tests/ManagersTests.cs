@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -25,5 +26,18 @@ public class ManagersTests
 		Assert.Equal(0, Shop.Buy(1, gun.price));
 		Assert.Equal(GameStringR.noCoins, message.msgLabel.text);
 		Assert.Equal(0, PlayerRManager.player.getCoins());
+
+		// A device whose locale writes decimals with a comma reads the same numbers from the data.
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		comma.NumberFormat.NumberGroupSeparator = ".";
+		CultureInfo.CurrentCulture = comma;
+		try
+		{
+			Assert.Equal(0.1f, new WeaponManagerR().GetWeapon(0).getFRATES());
+			Assert.Equal(0.5f, new PropManagerR().getCurSelectedGrenades().throwBombTime);
+		}
+		finally { CultureInfo.CurrentCulture = culture; }
 	}
 }

@@ -246,5 +246,6 @@ public class PrototypeTests : ScreenTests
 		try { Assert.NotNull(WeaponManager.Instance); }
 		finally { Debug.output = output; }
 		Assert.Contains(log, l => l.Contains("System.ArgumentException"));
+		Assert.Null(WeaponManager.Instance.GetWeaponById(1));
 	}
 }

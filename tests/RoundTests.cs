@@ -176,6 +176,14 @@ public class RoundTests
 	}
 
 	[Fact]
+	public void ZombiesFromLevelTwentyStartAtTheirFullHp()
+	{
+		Start(GameMode.ZombieMode, () => ZombieQModeManager.curSelectLevel = 20);
+		Assert.NotEmpty(Enemies());
+		Assert.All(Enemies(), z => Assert.Equal(z.fullBlood, z.blood));
+	}
+
+	[Fact]
 	public void SnipersFirstFireOnceTheirShotClipHasPlayed()
 	{
 		// Each sniper plays clips of its own: none fires before its 1.5 s shot clip has played.
