@@ -354,9 +354,9 @@ public class PlayerRManager : MonoBehaviour {
 		if(GameR.weaponManager.isKnife(player.curSelectedGun)){
 			return false;
 		}
+		if(bReload)return true;
 		//投手雷 
-		if(bReload || player.curSelectedGun==12){
-			if(bReload)return true;
+		if(player.curSelectedGun==12){
 			//有炸弹  没有炸弹
 			if(GameR.propManager.getCurSelectedGrenades().getCount()<=0){
 				GameSoundResPlayR.gameSoundResPlayR.DryFire();
