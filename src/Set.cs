@@ -114,9 +114,8 @@ public class Set : MonoBehaviour
         musicOff.GetComponent<UITweener>().ResetToBeginning();
         EventDelegate eve = new EventDelegate(this, "ShowMusicOn");
         musicOff.GetComponent<UITweener>().PlayForward();
-        // The handler is added on each press and is not removed here, so repeated presses can
-        // leave several ShowMusicOn callbacks on the same tween.
-        musicOff.GetComponent<UITweener>().onFinished.Add(eve);
+        // The handler is added once, so repeated presses keep one ShowMusicOn callback on the tween.
+        EventDelegate.Add(musicOff.GetComponent<UITweener>().onFinished, eve);
         // The flag is set at the moment of the press, not when the icon swap finishes.
         GameR.bSound = true;
     }
@@ -133,7 +132,7 @@ public class Set : MonoBehaviour
         musicOn.GetComponent<UITweener>().ResetToBeginning();
         EventDelegate eve = new EventDelegate(this, "ShowMusicOff");
         musicOn.GetComponent<UITweener>().PlayForward();
-        musicOn.GetComponent<UITweener>().onFinished.Add(eve);
+        EventDelegate.Add(musicOn.GetComponent<UITweener>().onFinished, eve);
         GameR.bSound = false;
     }
     void ShowMusicOff()
@@ -151,7 +150,7 @@ public class Set : MonoBehaviour
         effectOff.GetComponent<UITweener>().ResetToBeginning();
         EventDelegate eve = new EventDelegate(this, "ShowEffectOn");
         effectOff.GetComponent<UITweener>().PlayForward();
-        effectOff.GetComponent<UITweener>().onFinished.Add(eve);
+        EventDelegate.Add(effectOff.GetComponent<UITweener>().onFinished, eve);
     }
     void ShowEffectOn()
     {
@@ -166,7 +165,7 @@ public class Set : MonoBehaviour
         effectOn.GetComponent<UITweener>().ResetToBeginning();
         EventDelegate eve = new EventDelegate(this, "ShowEffectOff");
         effectOn.GetComponent<UITweener>().PlayForward();
-        effectOn.GetComponent<UITweener>().onFinished.Add(eve);
+        EventDelegate.Add(effectOn.GetComponent<UITweener>().onFinished, eve);
     }
     void ShowEffectOff()
     {

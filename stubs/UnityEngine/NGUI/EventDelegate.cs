@@ -38,6 +38,14 @@ public class EventDelegate
 		return true;
 	}
 
+	// Adds the delegate unless the list already holds one for the same target and method.
+	public static void Add(List<EventDelegate> list, EventDelegate del)
+	{
+		foreach (EventDelegate d in list)
+			if (d.callback == null && d.target == del.target && d.methodName == del.methodName) return;
+		list.Add(del);
+	}
+
 	// Runs every delegate of the list in order (ones added meanwhile run too).
 	public static void Execute(List<EventDelegate> list)
 	{
