@@ -128,7 +128,8 @@ public class RoundTests
 		for (int i = 0; i < 200 && g.roleState != RoleState.Die; i++)
 		{
 			if (g.curAnim.StartsWith("run") || g.curAnim.StartsWith("walk")) { d.Wait(0.1f); continue; }
-			Fire(d, losses.Count % 2 == 0 ? g.headObj : g.transform.Find("Body"));
+			// The head until a head shot lands (the crosshair's spread or the wall's edge can take a shot), then the body.
+			Fire(d, losses.Contains(2 * power) ? g.transform.Find("Body") : g.headObj);
 			losses.Add(before - blood());
 			before = blood();
 		}
@@ -191,8 +192,9 @@ public class RoundTests
 		{
 			Driver d = Start(GameMode.SniperMode, () => GameR.modeManager.SetEnemyCount(3));
 			float full = PlayerRManager.player.blood;
+			// All three may start behind the wall; the first to see the player starts the clock.
+			WaitFor(d, () => Enemies().Exists(r => r.roleState == RoleState.Fighting), 10f);
 			d.Wait(0.8f);
-			Assert.Contains(Enemies(), r => r.roleState == RoleState.Fighting);
 			Assert.Equal(full, PlayerRManager.player.blood);
 		}
 	}
